@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
-using LotusAPI.Utils;
 using System.Linq;
 using LotusAPI;
 using System.Reflection;

@@ -1,8 +1,6 @@
 namespace Solvator.Controls.ZeroCode {
     using Solvator.Controls.Roundable;
-    using Solvator.Controls.Roundable.Extensions;
     using Solvator.Controls.ZeroCode;
-    using Solvator.Forms;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -1,9 +1,6 @@
 namespace Solvator.Controls.ZeroCode {
-    using Solvator.Controls.Models;
     using Solvator.Controls.Roundable;
-    using Solvator.Controls.Roundable.Extensions;
     using Solvator.Controls.ZeroCode;
-    using Solvator.Forms;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace Solvator.Controls
@@ -8,8 +9,20 @@ namespace Solvator.Controls
     /// Base01. The control defaults use nearby RGB values written out directly rather than these
     /// properties, e.g. (0, 44, 55) instead of Base03's (0, 43, 55).
     /// </summary>
-    public static class SolarizedColor
+    public class SolarizedColorPalette : ColorPalette
     {
+        /// <summary>
+        /// Fills Colors with the named colours, in the order they are declared.
+        /// </summary>
+        public SolarizedColorPalette()
+        {
+            Colors = new List<Color>
+            {
+                Base05, Base04, Base03, Base02, Base021, Base022, Base023, Base01, Base00, Base0, Base1, Base2, Base3,
+                Yellow, Orange, Red, Magenta, Violet, Blue, Cyan, Green
+            };
+        }
+
         public static Color Base05 { get { return Color.FromArgb(0, 22, 33); } }
         public static Color Base04 { get { return Color.FromArgb(0, 33, 44); } }
         public static Color Base03 { get { return Color.FromArgb(0, 43, 55); } }

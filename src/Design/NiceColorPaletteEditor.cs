@@ -9,10 +9,10 @@ namespace Solvator.Controls.Design
     using System.Security.Permissions;
 
     /// <summary>
-    /// Defines the <see cref="ThemedColorPaletteEditor" />
+    /// Defines the <see cref="NiceColorPaletteEditor" />
     /// </summary>
     [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
-    internal class ThemedColorPaletteEditor : UITypeEditor
+    internal class NiceColorPaletteEditor : UITypeEditor
     {
         /// <summary>
         /// Defines the _editorService

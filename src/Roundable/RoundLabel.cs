@@ -1,0 +1,46 @@
+using System.ComponentModel;
+
+namespace Solvator.Controls.Roundable
+{
+    /// <summary>
+    /// A rounded label that takes its colours and border from a FlatTheme.
+    /// </summary>
+    [ToolboxItem(true)]
+    public class RoundLabel : RoundControlBase, IThemed
+    {
+        private FlatTheme _theme;
+
+        [Category("Solvator")]
+        public FlatTheme Theme
+        {
+            get => _theme;
+            set
+            {
+                _theme = value;
+                // A null theme is stored but not applied.
+                if (_theme == null) return;
+
+                _theme.PropertyChanged += (o, e) => ApplyTheme();
+                ApplyTheme();
+            }
+        }
+
+        public void ApplyTheme()
+        {
+            BeginUpdate();
+            BackColor = _theme.BackColor;
+            ForeColor = _theme.ForeColor;
+            BorderColor = _theme.BorderColor;
+            BorderRadius = _theme.BorderRadius;
+            BorderThickness = _theme.BorderThickness;
+            ContentBackColor = _theme.ContentBackColor;
+            ContentBackColorChecked = _theme.ContentBackColorChecked;
+            ContentBackColorMouseDown = _theme.ContentBackColorMouseDown;
+            ContentBackColorMouseOver = _theme.ContentBackColorMouseOver;
+            ForeColorChecked = _theme.ForeColorChecked;
+            ForeColorMouseDown = _theme.ForeColorMouseDown;
+            ForeColorMouseOver = _theme.ForeColorMouseOver;
+            EndUpdate();
+        }
+    }
+}
