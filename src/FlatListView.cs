@@ -213,6 +213,7 @@ namespace Solvator.Controls
                 // the item text, so index j lines up with column j.
                 item.SubItems[j].Name = dt.Columns[j].ColumnName;
             }
+            item.Tag = row_id;
             item.UseItemStyleForSubItems = true;
             item.BackColor = row_id % 2 == 0 ? RowColorEven : RowColorOdd;
             item.ForeColor = ItemForeColor;
@@ -404,6 +405,24 @@ namespace Solvator.Controls
 
             this.MouseDoubleClick += FlatListView_MouseDoubleClick;
             ItemSelectionChanged += FlatListView_ItemSelectionChanged;
+            ColumnClick += FlatListView_ColumnClick;
+        }
+
+        private readonly ListViewColumnSorter _sorter = new ListViewColumnSorter();
+
+        /// <summary>
+        /// Sorts by the clicked column, ascending; a second click on the same column flips the
+        /// order.
+        /// </summary>
+        private void FlatListView_ColumnClick(object sender, ColumnClickEventArgs e)
+        {
+            if (dt == null) return;
+            _sorter.Order = e.Column == _sorter.SortColumn && _sorter.Order == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
+            _sorter.SortColumn = e.Column;
+            _sorter.Table = dt;
+            ListViewItemSorter = _sorter;
+            Sort();
+            ListViewItemSorter = null;
         }
 
         /// <summary>

@@ -24,8 +24,8 @@ namespace Solvator.Controls
         private CaseInsensitiveComparer ObjectCompare;
 
         /// <summary>
-        /// Must be the DataTable behind the list before sorting starts. Compare uses each item's
-        /// Index as a row index, so table rows must be in the same order as the items.
+        /// Must be the DataTable behind the list before sorting starts. Compare reads the row whose
+        /// index each item holds in its Tag, since an item's Index moves while the list sorts.
         /// </summary>
         internal DataTable Table = null;
 
@@ -58,7 +58,7 @@ namespace Solvator.Controls
 
             // Values are read from the table rather than from the displayed text, so numbers sort
             // numerically: 9 comes before 10, whereas text order would put "10" first.
-            int idx_x = listviewX.Index, idx_y = listviewY.Index;
+            int idx_x = (int)listviewX.Tag, idx_y = (int)listviewY.Tag;
 
             object o_x = Table.Rows[idx_x][ColumnToSort], o_y = Table.Rows[idx_y][ColumnToSort];
 
