@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -13,6 +15,39 @@ namespace Solvator.Controls
         public FlatPropertyGrid()
         {
             InitializeComponent();
+        }
+
+        // Mono's PropertyGrid lacks these colours of .NET Framework 4.7.1; each forwards to the
+        // framework's own property where there is one, and is only kept here where there is not.
+        [Category("Solvator")]
+        public new Color CategorySplitterColor { get => GetColor(); set => SetColor(value); }
+        [Category("Solvator")]
+        public new Color CommandsBorderColor { get => GetColor(); set => SetColor(value); }
+        [Category("Solvator")]
+        public new Color DisabledItemForeColor { get => GetColor(); set => SetColor(value); }
+        [Category("Solvator")]
+        public new Color HelpBorderColor { get => GetColor(); set => SetColor(value); }
+        [Category("Solvator")]
+        public new Color SelectedItemWithFocusBackColor { get => GetColor(); set => SetColor(value); }
+        [Category("Solvator")]
+        public new Color SelectedItemWithFocusForeColor { get => GetColor(); set => SetColor(value); }
+        [Category("Solvator")]
+        public new Color ViewBorderColor { get => GetColor(); set => SetColor(value); }
+
+        private readonly Dictionary<string, Color> _colors = new Dictionary<string, Color>();
+
+        private Color GetColor([CallerMemberName] string name = null)
+        {
+            var p = typeof(PropertyGrid).GetProperty(name);
+            if (p != null) return (Color)p.GetValue(this);
+            return _colors.TryGetValue(name, out var c) ? c : Color.Empty;
+        }
+
+        private void SetColor(Color value, [CallerMemberName] string name = null)
+        {
+            var p = typeof(PropertyGrid).GetProperty(name);
+            if (p != null) p.SetValue(this, value);
+            else _colors[name] = value;
         }
         protected override void Dispose(bool disposing)
         {
