@@ -71,9 +71,10 @@ namespace Solvator.Controls.Tests
         }
 
         [Fact]
-        public void AdvancedDataGrid_fits_a_column_to_its_content_and_stretches_the_last()
+        public void AdvancedDataGrid_resizes_and_fits_columns_from_the_header_borders()
         {
-            var grid = new AdvancedDataGrid { Dock = DockStyle.Fill };
+            // Uniform widths keep the sizing on this thread (the measuring task would race it).
+            var grid = new AdvancedDataGrid { Dock = DockStyle.Fill, UniformColumnSize = true };
             var dt = new DataTable();
             dt.Columns.Add("A", typeof(string));
             dt.Columns.Add("B", typeof(string));
@@ -81,8 +82,16 @@ namespace Solvator.Controls.Tests
             using (var f = Host(grid, 600, 100))
             {
                 grid.DataSource = dt;
-                grid.AutoFitContent(0);
-                var widths = (int[])typeof(AdvancedDataGrid).GetField("_colWidths", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);
+                var field = typeof(AdvancedDataGrid).GetField("_colWidths", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                Assert.Equal(new[] { 300, 300 }, (int[])field.GetValue(grid));
+                Raise(grid, "OnMouseMove", Mouse(MouseButtons.None, 302, 5));
+                Raise(grid, "OnMouseDown", Mouse(MouseButtons.Left, 302, 5));
+                Raise(grid, "OnMouseMove", Mouse(MouseButtons.Left, 322, 5));
+                Raise(grid, "OnMouseUp", Mouse(MouseButtons.Left, 322, 5));
+                Assert.Equal(320, ((int[])field.GetValue(grid))[0]);
+                Raise(grid, "OnMouseMove", Mouse(MouseButtons.None, 319, 5));
+                Raise(grid, "OnDoubleClick", System.EventArgs.Empty);
+                var widths = (int[])field.GetValue(grid);
                 Assert.Equal(TextRenderer.MeasureText(new string('W', 20), grid.Font).Width + 2 * grid.CellTextPadding, widths[0]);
                 Assert.Equal(grid.Width + 1, widths.Sum());
             }
