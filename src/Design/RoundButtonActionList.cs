@@ -100,10 +100,10 @@ namespace Solvator.Controls.Design
 		}
 		public Image Image
 		{
-			get { return Image; }
+			get { return bt.Image; }
 			set
 			{
-				Image = value;
+				bt.Image = value;
 				bt.NotifyChanged();
 			}
 		}
