@@ -152,7 +152,6 @@ namespace Solvator.Controls
                     }
                 }
             }
-            e.Graphics.Dispose();
         }
 
 
@@ -161,10 +160,11 @@ namespace Solvator.Controls
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             base.OnDrawItem(e);
-            if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
+            if ((e.State & DrawItemState.Selected) == DrawItemState.Selected && (e.State & DrawItemState.ComboBoxEdit) == 0)
             {
-                // Repaints the closed box whenever an item draws as selected, so the shown text
-                // follows the highlighted item.
+                // Repaints the closed box whenever a list item draws as selected, so the shown text
+                // follows the highlighted item. The closed box's own item (Mono draws it while
+                // painting) would repaint without end.
                 this.Invalidate();
             }
         }

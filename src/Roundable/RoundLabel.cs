@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 
 namespace Solvator.Controls.Roundable
 {
@@ -23,6 +24,18 @@ namespace Solvator.Controls.Roundable
                 _theme.PropertyChanged += (o, e) => ApplyTheme();
                 ApplyTheme();
             }
+        }
+
+        /// <summary>
+        /// Fills the state background, then draws the image, the tag, the icon and the text over it.
+        /// </summary>
+        protected override void DrawContent(Graphics g)
+        {
+            base.DrawContent(g);
+            DrawImage(g);
+            DrawTag(g);
+            DrawIcon(g);
+            DrawText(g);
         }
 
         public void ApplyTheme()
