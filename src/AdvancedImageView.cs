@@ -111,6 +111,7 @@ namespace Solvator.Controls
         public void Clear()
         {
             _bmp = null;
+            Invalidate();
         }
 
         public void SetImage(LotusAPI.MV.Image img)

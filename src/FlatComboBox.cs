@@ -208,7 +208,7 @@ namespace Solvator.Controls
                 //
                 using (Pen p = new Pen(BorderColor))
                 {
-                    _g.DrawRectangle(p, 0, 0, Width, Height);
+                    _g.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
                 }
 
                 //

@@ -331,10 +331,18 @@ namespace Solvator.Controls
 
         /// <summary>
         /// Grid column index is used as the DataTable column index, so grid columns must keep the
-        /// table's column order. Header cells (index -1) return early and are painted by the base.
+        /// table's column order. Header cells (index -1) are painted by the base; with ColumnGroups
+        /// their captions are drawn here, in the bottom half under the bands.
         /// </summary>
         private void FlatDataGridView_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
+            if (e.RowIndex < 0 && e.ColumnIndex >= 0 && ColumnGroups.Count > 0)
+            {
+                e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+                var rc = new Rectangle(e.CellBounds.X, e.CellBounds.Y + e.CellBounds.Height / 2, e.CellBounds.Width, e.CellBounds.Height / 2);
+                TextRenderer.DrawText(e.Graphics, e.FormattedValue?.ToString(), e.CellStyle.Font, rc, e.CellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                e.Handled = true;
+            }
             if (e.ColumnIndex < 0 || e.RowIndex < 0)
                 return;
 

@@ -163,7 +163,7 @@ namespace Solvator.Controls
                         ctrl.Height += (this.Height - Padding.Bottom) - ctrl.Bottom;
                     }
 
-                    if (left >= this.Width - Padding.Horizontal)
+                    if (left + large_width > this.Width - Padding.Right)
                     {
                         // The last cell of each row is widened to the right padding edge for the
                         // same reason.

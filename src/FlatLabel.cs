@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Solvator.Controls
@@ -54,7 +55,7 @@ namespace Solvator.Controls
             {
                 int i = line.IndexOf('=');
                 if (i < 0) continue;
-                texts[line.Substring(0, i)] = line.Substring(i + 1).Replace("\\n", "\n").Replace("\\\\", "\\");
+                texts[line.Substring(0, i)] = Regex.Replace(line.Substring(i + 1), @"\\(.)", m => m.Groups[1].Value == "n" ? "\n" : m.Groups[1].Value);
             }
             return texts;
         }

@@ -23,14 +23,14 @@ namespace Solvator.Controls
         int _t;
         readonly Timer _tmr = new Timer();
 
-        public ResizeAnimator()
-        {
-            InitializeComponent();
-        }
-
         public ResizeAnimator(IContainer container) : this()
         {
             container.Add(this);
+        }
+
+        public ResizeAnimator()
+        {
+            InitializeComponent();
 
             _tmr.Interval = 10;
 

@@ -98,6 +98,8 @@ namespace Solvator.Controls.Tests
                 a.Checked = true;
                 Assert.False(a.Checked);
             }
+            // Checked before it has a parent, as designer code sets it.
+            Assert.True(new RoundButton { CheckEnable = true, Checked = true }.Checked);
         }
 
         [Fact]
@@ -164,7 +166,7 @@ namespace Solvator.Controls.Tests
         [Fact]
         public void FlatComboBox_draws_its_closed_box_and_item_list()
         {
-            var cb = new FlatComboBox { Size = new Size(150, 24), ButtonBackColor = Color.Red, BackColor = Color.Black };
+            var cb = new FlatComboBox { Size = new Size(150, 24), ButtonBackColor = Color.Red, BackColor = Color.Black, BorderColor = Color.Lime };
             cb.Items.AddRange(new object[] { "one", "two" });
             using (var f = Host(cb))
             {
@@ -174,6 +176,8 @@ namespace Solvator.Controls.Tests
                 {
                     Assert.True(Same(Color.Red, bmp.GetPixel(148, 3)));
                     Assert.True(Same(Color.Black, bmp.GetPixel(60, 3)));
+                    Assert.True(Same(Color.Lime, bmp.GetPixel(149, 12)));
+                    Assert.True(Same(Color.Lime, bmp.GetPixel(60, cb.Height - 1)));
                 }
                 using (var bmp = new Bitmap(150, 40))
                 {
@@ -230,6 +234,12 @@ namespace Solvator.Controls.Tests
             Assert.Equal(395, b[2].Right);
             Assert.Equal(195, b[4].Bottom);
             Assert.Equal(b[0].Width, b[1].Width);
+
+            // Six on 400 wide, which 133 does not divide: still a 3x2 grid.
+            var six = new FlatFlowPanel { Size = new Size(400, 200), Padding = new Padding(0), ItemSpacing = 0 };
+            for (int i = 0; i < 6; i++) six.Controls.Add(new Panel());
+            six.DoLayout();
+            Assert.Equal(Enumerable.Range(0, 6).Select(i => new Point(i % 3 * 133, i / 3 * 100)), six.Controls.Cast<Control>().Select(c => c.Location));
         }
 
         class Source : Panel
@@ -261,6 +271,11 @@ namespace Solvator.Controls.Tests
                 src.Leave();
                 Assert.True(Pump(3000, () => target.Height == 60));
                 Assert.Equal(200, target.Width);
+
+                // One made in code, with no container, animates too.
+                new ResizeAnimator { ActivationSource = src, ActivationTarget = target };
+                src.ClickIt();
+                Assert.True(Pump(3000, () => target.Width == 60));
             }
         }
 

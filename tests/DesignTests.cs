@@ -65,19 +65,24 @@ namespace Solvator.Controls.Tests
                 Raise(lbl, "OnDoubleClick", EventArgs.Empty);
                 Assert.False(File.Exists(file));
                 lbl.RuntimeEditable = true;
+                var answer = "Speed\nmm/s";
                 var tmr = new Timer { Interval = 100 };
                 tmr.Tick += (o, e) =>
                 {
                     var prompt = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
                     if (prompt == null) return;
                     tmr.Stop();
-                    All(prompt).OfType<TextBox>().Single().Text = "Speed\nmm/s";
+                    All(prompt).OfType<TextBox>().Single().Text = answer;
                     All(prompt).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                 };
                 tmr.Start();
                 Raise(lbl, "OnDoubleClick", EventArgs.Empty);
-                tmr.Dispose();
                 Assert.Equal("Speed\nmm/s", lbl.Text);
+                lbl.Name = "path";
+                answer = @"D:\data\new";
+                tmr.Start();
+                Raise(lbl, "OnDoubleClick", EventArgs.Empty);
+                tmr.Dispose();
             }
             var again = new FlatLabel { Name = "caption", Text = "Speed" };
             var other = new FlatLabel { Name = "other", Text = "Other" };
@@ -89,6 +94,9 @@ namespace Solvator.Controls.Tests
                 other.ReadText();
                 Assert.Equal("Speed\nmm/s", again.Text);
                 Assert.Equal("Other", other.Text);
+                other.Name = "path";
+                other.ReadText();
+                Assert.Equal(@"D:\data\new", other.Text);
             }
             File.Delete(file);
         }

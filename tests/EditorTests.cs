@@ -134,10 +134,13 @@ namespace Solvator.Controls.Tests
             {
                 olc.SetObjectList(new[] { new Thing { Name = "a" }, new Thing { Name = "b" } }.ToList());
                 olc.Select(1);
+                object removed = null;
+                olc.ItemRemovedEvent += (s, o) => removed = o;
                 using (AnswerDialogs("No")) olc.RemoveObject();
                 Assert.Equal(2, olc.Count);
                 using (AnswerDialogs("Yes")) olc.RemoveObject();
                 Assert.Equal(new[] { "a" }, olc.GetObjectList<Thing>().Select(x => x.Name));
+                Assert.Equal("b", Assert.IsType<Thing>(removed).Name);
                 using (AnswerDialogs("Yes", "No")) olc.ClearObjectList();
                 Assert.Equal(1, olc.Count);
                 bool cleared = false;

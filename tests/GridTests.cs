@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -124,6 +125,11 @@ namespace Solvator.Controls.Tests
                     var other = grid.GetCellDisplayRectangle(0, 1, false);
                     Assert.False(Same(Color.Red, bmp.GetPixel(other.X + 3, other.Y + 3)));
                     Assert.True(Same(Color.Navy, bmp.GetPixel(3, 3)));
+                    // The captions sit whole in the bottom half, under the band.
+                    var head = grid.GetCellDisplayRectangle(0, -1, false);
+                    Func<int, bool> lit = y => Enumerable.Range(head.X + 2, head.Width - 4).Any(x => bmp.GetPixel(x, y).R > 200);
+                    Assert.False(lit(head.Height / 2 + 1) || lit(head.Height / 2 + 2));
+                    Assert.Contains(Enumerable.Range(head.Height / 2, head.Height / 2), y => lit(y));
                 }
                 var got = new List<string>();
                 grid.DataRowDoubleClickEvent += (o, r) => got.Add("row " + r["Name"]);

@@ -74,6 +74,12 @@ namespace Solvator.Controls.Tests
                 Assert.False(view.ShowPixelColor);
                 using (var bmp = Draw(view))
                     Assert.All(Enumerable.Range(110, 60).Select(x => bmp.GetPixel(x, 8)), c => Assert.True(Same(Color.Lime, c)));
+
+                // Clearing repaints the view.
+                bool repainted = false;
+                view.Invalidated += (o, e) => repainted = true;
+                view.SetImage(null);
+                Assert.True(repainted);
             }
         }
 

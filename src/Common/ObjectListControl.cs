@@ -376,7 +376,7 @@ namespace Solvator.Controls.Common
                 if (!DialogUtils.AskForConfirmation($"Do you want to remove selected item?")) return;
                 object o = list.SelectedItem;
                 this.list.Items.Remove(o);
-                ItemRemovedEvent?.Invoke(this, o);
+                ItemRemovedEvent?.Invoke(this, ((Item)o).Obj);
             }catch(Exception ex) { Logger.Error(ex.Message); }
         }
 

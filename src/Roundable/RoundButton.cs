@@ -46,7 +46,7 @@ namespace Solvator.Controls.Roundable
                     // Checking any button unchecks every exclusive RoundButton among its siblings.
                     // Non-exclusive siblings keep their state, and this button need not be
                     // exclusive itself.
-                    if (m_checked)
+                    if (m_checked && Parent != null)
                     {
                         foreach (var rbtn in Parent.Controls)
                         {
