@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using System.Linq;
 
 using Solvator.Controls.Design;
+using LotusAPI;
 
 namespace Solvator.Controls
 {
@@ -302,14 +303,18 @@ namespace Solvator.Controls
                     // border.
                     Cursor = Cursors.Default;
 
-                    // Below the header band the pointer drives row hover, and the resize logic is
-                    // skipped.
-                    if (_e.Y > HeaderFont.Height)
+                    // Below the header band, or anywhere while the header is hidden, the pointer
+                    // drives row hover, and the resize logic is skipped.
+                    if (_e.Y > HeaderFont.Height || !ShowHeader)
                     {
+                        mouse_pos_resize = false;
                         if (!ShowSelection) return;
                         var _f = _itemBounds.Find(x => x.Bounds.Contains(_e.Location));
                         if (_f == null)
+                        {
                             _selectedRow = -1;
+                            Invalidate();
+                        }
                         else {
                             _selectedRow = _f.RowID;
                             Invalidate();
@@ -401,41 +406,38 @@ namespace Solvator.Controls
             }
         }
 
-        bool _auto_sizing = false;
-
         public void AutoResizeColumns()
         {
-            if (_auto_sizing) return;
             CalcColumnWidths();
             // Uniform widths are never widened by content.
             if (UniformColumnSize) return;
-            // Measuring every cell runs off the UI thread and writes into _colWidths in place.
+            // Measuring every cell runs off the UI thread and writes in place into the width array
+            // of this call's table. A table assigned meanwhile gets an array and a measurement of
+            // its own, and the older measurement no longer touches what is shown.
+            var dt = _dt;
+            var widths = _colWidths;
             Task.Run(() =>
             {
-                _auto_sizing = true;
-                if (_dt != null)
+                if (dt != null)
                 {
                     try
                     {
-                        int col_c = _dt.Columns.Count;
-                        foreach (DataRow _row in _dt.Rows)
+                        int col_c = dt.Columns.Count;
+                        foreach (DataRow _row in dt.Rows)
                         {
                             for (int i = 0; i < col_c; i++)
                             {
                                 var _s = TextRenderer.MeasureText(GetString(_row[i]), this.Font);
-                                _colWidths[i] = Math.Max(_colWidths[i], _s.Width + CellTextPadding * 2);
+                                widths[i] = Math.Max(widths[i], _s.Width + CellTextPadding * 2);
                             }
                         }
-                        AdjustColumnWidths();
-                        BInvoke(() => { Invalidate(); });
+                        BInvoke(() => { if (widths != _colWidths) return; AdjustColumnWidths(); Invalidate(); });
                     }
                     catch
                     {
 
                     }
                 }
-                // Also reached after a failure, because the catch swallows it.
-                _auto_sizing = false;
             });
         }
 
@@ -479,6 +481,8 @@ namespace Solvator.Controls
         {
             // Only the last column follows a resize; the other widths stay fixed.
             AdjustColumnWidths();
+            Invalidate();
+            base.OnSizeChanged(e);
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)
@@ -649,7 +653,8 @@ namespace Solvator.Controls
                 }
                 catch (Exception exc)
                 {
-                    MessageBox.Show(exc.Message + "\n" + exc.StackTrace);
+                    // Logged, not shown: a modal box here would be painted over and throw again.
+                    Logger.Error(exc.Message + "\n" + exc.StackTrace);
                 }
         }
 
@@ -675,6 +680,10 @@ namespace Solvator.Controls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _headerBackBrush.Dispose(); _itemBackBrushOdd.Dispose(); _itemBackBrushEven.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -35,6 +35,8 @@ namespace Solvator.Controls
             try
             {
                 AutoScroll = true;
+                // Disposing a row also takes it out of Controls and frees its label and text box.
+                for (int i = Controls.Count - 1; i >= 0; i--) Controls[i].Dispose();
                 Controls.Clear();
                 if (_obj == null) return;
 
@@ -44,10 +46,11 @@ namespace Solvator.Controls
                 foreach (PropertyInfo pi in pis)
                 {
                     // An attribute that is absent comes back as its default, so unmarked
-                    // properties count as browsable.
-                    BrowsableAttribute ba = (BrowsableAttribute)cs[pi.Name].Attributes[typeof(BrowsableAttribute)];
+                    // properties count as browsable. Indexers and static properties have no
+                    // descriptor and are skipped.
+                    BrowsableAttribute ba = (BrowsableAttribute)cs[pi.Name]?.Attributes[typeof(BrowsableAttribute)];
                     
-                    if (!ba.Browsable)
+                    if (ba == null || !ba.Browsable)
                     {
                         continue;
                     }

@@ -379,6 +379,7 @@ namespace Solvator.Controls
                             e.Graphics.FillRectangle(selBack, e.CellBounds);
                             e.Graphics.DrawString(e.FormattedValue.ToString(), DefaultCellStyle.Font,
                                 selFore, e.CellBounds, format);
+                            format.Dispose();
                             // Shifted one pixel left so each cell's left edge lands on the
                             // previous cell's right edge, giving single grid lines.
                             e.Graphics.DrawRectangle(pen,
@@ -443,6 +444,7 @@ namespace Solvator.Controls
                                     }
                                 }
                             }
+                            format.Dispose();
                         }
                     }
                 }
@@ -454,17 +456,19 @@ namespace Solvator.Controls
         }
 
         /// <summary>
-        /// Header double-clicks are ignored. The three events fire in this order and all receive
-        /// the DataRow at the grid row index.
+        /// Header double-clicks are ignored, as are all double-clicks when the source is not a
+        /// DataTable. The three events fire in this order and all receive the DataRow at the grid
+        /// row index.
         /// </summary>
         private void FlatDataGridView_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.RowIndex < 0)
+            var dt = this.DataSource as DataTable;
+            if (e.RowIndex < 0 || dt == null)
                 return;
 
-            this.DataRowDoubleClickEvent?.Invoke(this, (this.DataSource as DataTable).Rows[e.RowIndex]);
-            this.DataRowDoubleClickEventEx?.Invoke(this, (this.DataSource as DataTable).Rows[e.RowIndex], e.ColumnIndex);
-            this.DataCellDoubleClickEvent?.Invoke(this, (this.DataSource as DataTable).Rows[e.RowIndex], e.RowIndex, e.ColumnIndex);
+            this.DataRowDoubleClickEvent?.Invoke(this, dt.Rows[e.RowIndex]);
+            this.DataRowDoubleClickEventEx?.Invoke(this, dt.Rows[e.RowIndex], e.ColumnIndex);
+            this.DataCellDoubleClickEvent?.Invoke(this, dt.Rows[e.RowIndex], e.RowIndex, e.ColumnIndex);
         }
 
         /// <summary>
@@ -490,6 +494,9 @@ namespace Solvator.Controls
                     sf.Alignment = StringAlignment.Center;
                     foreach (var cg in ColumnGroups)
                     {
+                        // Groups past the last column have nothing to cover.
+                        if (col_idx >= ColumnCount)
+                            break;
                         // cutOverflow true gives only the visible part, so a group scrolled fully
                         // out of view has width 0. Spans 2 and 3 cover columns 0–1 and 2–4.
                         Rectangle rc = GetCellDisplayRectangle(col_idx, -1, true);

@@ -383,8 +383,8 @@ namespace Solvator.Controls
             GridLines = false;
             FullRowSelect = true;
 
-            // Headers are painted by the handler below. Items use default drawing, with only the
-            // optional border added in OnDrawItem.
+            // Headers are painted by the handler below. Items and their cells use default drawing,
+            // with only the optional border added in OnDrawItem.
             OwnerDraw = true;
             Scrollable = true;
             DrawColumnHeader += (object o, DrawListViewColumnHeaderEventArgs e) =>
@@ -399,6 +399,10 @@ namespace Solvator.Controls
                 }
             };
             DrawItem += (object o, DrawListViewItemEventArgs e) =>
+            {
+                e.DrawDefault = true;
+            };
+            DrawSubItem += (object o, DrawListViewSubItemEventArgs e) =>
             {
                 e.DrawDefault = true;
             };

@@ -20,6 +20,15 @@ namespace Solvator.Controls.Tests
 
     public class OtherThing { }
 
+    public class BigThing : Thing { }
+
+    public class Indexed
+    {
+        public static int Shared { get; set; }
+        public int this[int i] => i;
+        public string Name { get; set; } = "n";
+    }
+
     public class EditorTests
     {
         static void Press(Control owner, Func<RoundButton, bool> which)
@@ -36,6 +45,10 @@ namespace Solvator.Controls.Tests
             var view = new AdvancedPropertyGridView { SelectedObject = new Thing { Name = "box", Size = 3 } };
             var rows = view.Controls.Cast<Control>().Select(p => p.Controls.OfType<Label>().Single().Text + "=" + p.Controls.OfType<TextBox>().Single().Text);
             Assert.Equal(new[] { "Name=box", "Size=3" }, rows.OrderBy(x => x));
+            var first = view.Controls[0];
+            view.SelectedObject = new Indexed();
+            Assert.True(first.IsDisposed);
+            Assert.Equal(new[] { "Name=n" }, rows);
         }
 
         [Fact]
@@ -188,6 +201,12 @@ namespace Solvator.Controls.Tests
                 tmr.Dispose();
                 Assert.NotNull(editor);
                 Assert.Equal("#edited", lb.Items[1].ToString());
+
+                olc.RemoveItem(a);
+                Assert.Equal(new[] { "#edited" }, lb.Items.Cast<object>().Select(x => x.ToString()));
+                olc.AddItem(new BigThing { Name = "big" });
+                Assert.Equal(2, olc.Count);
+                Assert.Throws<Exception>(() => olc.AddItem<object>(new OtherThing()));
             }
         }
     }

@@ -43,7 +43,45 @@ namespace Solvator.Controls.Tests
                 grid.DataRowDoubleClickEvent += (o, r) => hit = r;
                 Raise(grid, "OnMouseDoubleClick", Mouse(MouseButtons.Left, 5, header + row + 3, 2));
                 Assert.Same(dt.Rows[1], hit);
+
+                bool sized = false;
+                grid.SizeChanged += (o, e) => sized = true;
+                f.Width += 20;
+                Assert.True(sized);
+
+                // A paint that fails (here a full table shorter than the shown one) opens no box.
+                bool boxed = false;
+                using (var tmr = new Timer { Interval = 100 })
+                {
+                    tmr.Tick += (o, e) => { foreach (var m in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList()) { boxed = true; m.Close(); } };
+                    tmr.Start();
+                    var full = dt.Clone();
+                    full.Rows.Add("a", 1);
+                    grid.SetDataSource(full, dt);
+                    Draw(grid).Dispose();
+                }
+                Assert.False(boxed);
             }
+        }
+
+        [Fact]
+        public void AdvancedDataGrid_measures_a_new_table_while_the_previous_one_is_being_measured()
+        {
+            var grid = new AdvancedDataGrid { Size = new Size(300, 200), ExpandLastColumn = false };
+            var big = new DataTable();
+            foreach (var c in new[] { "A", "B", "C" }) big.Columns.Add(c);
+            for (int i = 0; i < 1000; i++) big.Rows.Add("x" + i, "y", "z");
+            var small = new DataTable();
+            small.Columns.Add("N");
+            small.Rows.Add(new string('W', 30));
+            var field = typeof(AdvancedDataGrid).GetField("_colWidths", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            int expected = TextRenderer.MeasureText(new string('W', 30), grid.Font).Width + 2 * grid.CellTextPadding;
+            grid.DataSource = big;
+            System.Threading.Thread.Sleep(20);
+            grid.DataSource = small;
+            Pump(5000, () => ((int[])field.GetValue(grid)).SequenceEqual(new[] { expected }));
+            Assert.Equal(new[] { expected }, (int[])field.GetValue(grid));
+            System.Threading.Thread.Sleep(500);
         }
 
         [Fact]
@@ -137,6 +175,13 @@ namespace Solvator.Controls.Tests
                 grid.DataCellDoubleClickEvent += (o, r, ri, c) => got.Add("cell " + ri + " " + c);
                 Raise(grid, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(1, 1, 2, 2, Mouse(MouseButtons.Left, 2, 2, 2)));
                 Assert.Equal(new[] { "row b", "rowex b 1", "cell 1 1" }, got);
+
+                // Groups reaching past the last column, and a source that is not a DataTable.
+                grid.ColumnGroups = new List<FlatDataGridView.ColumnGroup> { new FlatDataGridView.ColumnGroup("G", 2, Color.Navy, Color.White), new FlatDataGridView.ColumnGroup("H", 1, Color.Navy, Color.White) };
+                Draw(grid).Dispose();
+                grid.DataSource = dt.DefaultView;
+                Raise(grid, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(1, 1, 2, 2, Mouse(MouseButtons.Left, 2, 2, 2)));
+                Assert.Equal(3, got.Count);
             }
         }
 

@@ -207,7 +207,7 @@ namespace Solvator.Controls.Common
                     object o = (list.Items[i] as Item).Obj;
                     // Equals runs on the stored object, so an override on its type decides the
                     // match.
-                    if (o.Equals(obj))
+                    if (Equals(o, obj))
                     {
                         list.SelectedIndex = i;
                         return;
@@ -270,10 +270,10 @@ namespace Solvator.Controls.Common
         public void AddItem<T>(T obj)
         {
             AssertObjectType();
-            // T is the static type of the argument. The call from the clone button has T object,
-            // which always passes.
-            if (!(typeof(T).IsAssignableFrom(ObjectType))) 
-                throw new Exception(string.Format("Cant cast type '{0}' to type {1}", ObjectType, typeof(T)));
+            // The object itself must be an ObjectType, a derived type included. Its run-time type
+            // is tested, since the clone button passes it with T object.
+            if (obj != null && !ObjectType.IsInstanceOfType(obj)) 
+                throw new Exception(string.Format("Cant cast type '{0}' to type {1}", obj.GetType(), ObjectType));
             Item item = new Item { Parent = this, Obj = obj };
             this.list.Items.Add(item);
             // Selecting fires SelectedIndexChanged, which fills the grid and raises
@@ -291,16 +291,15 @@ namespace Solvator.Controls.Common
                 {
                     Item item = list.Items[i] as Item;
                     if (item == null) continue;
-                    if (item.Obj.Equals(obj)) return i;
+                    if (Equals(item.Obj, obj)) return i;
                 }
             }catch(Exception ex) { Logger.Error(ex.Message); }
             return -1;
         }
 
         /// <summary>
-        /// A call with one argument binds to the single-parameter overload below, not this one.
-        /// Pass generate_event explicitly to reach this overload. ItemRemovedEvent fires only when
-        /// that flag is true.
+        /// A call with one argument binds to the single-parameter overload below, which removes
+        /// the same way without the event. ItemRemovedEvent fires only when generate_event is true.
         /// </summary>
         public void RemoveItem(object o, bool generate_event = false)
         {      
@@ -357,14 +356,14 @@ namespace Solvator.Controls.Common
         }
 
         /// <summary>
-        /// This works on the list entry itself. Entries are Item wrappers, so the argument is
-        /// compared against those.
+        /// Entries are Item wrappers, so the object is found through the overload above, without
+        /// the event.
         /// </summary>
         public void RemoveItem(object item)
         {
             try
             {
-                list.Items.Remove(item);
+                RemoveItem(item, false);
             }catch(Exception ex) { Logger.Error(ex.Message); }            
         }
 
@@ -400,9 +399,9 @@ namespace Solvator.Controls.Common
                 if (list.SelectedItem == null) return;
                 Item item = list.SelectedItem as Item;
                 if (item == null) return;
-                // With the grid hidden, neither the grid nor ItemSelectedEvent is updated on
-                // selection.
-                if (pgrid.Visible)
+                // With the grid hidden through PropertyVisible, neither the grid nor
+                // ItemSelectedEvent is updated on selection.
+                if (_pgridVisible)
                 {
                     object obj = item.Obj;
                     pgrid.SelectedObject = obj;
