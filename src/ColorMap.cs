@@ -93,6 +93,7 @@ namespace Solvator.Controls
                 // Cached, and recreated only when BackColor has changed since the brush was made.
                 if (_backBrush == null || _backBrush.Color != BackColor)
                 {
+                    _backBrush?.Dispose();
                     _backBrush = new SolidBrush(BackColor);
                 }
                 return _backBrush;
@@ -105,6 +106,7 @@ namespace Solvator.Controls
             {
                 if (_foreBrush == null || _foreBrush.Color != ForeColor)
                 {
+                    _foreBrush?.Dispose();
                     _foreBrush = new SolidBrush(ForeColor);
                 }
                 return _foreBrush;

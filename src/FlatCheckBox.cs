@@ -196,6 +196,7 @@ namespace Solvator.Controls
         protected override void CalcGeometry()
         {
             base.CalcGeometry();
+            _checkPath?.Dispose();
             _checkPath = new GraphicsPath();
             // Centers the switch vertically and is clamped to 0 when the control is shorter than
             // the switch. Height 42 with switch 16 and no padding gives 13.
@@ -223,6 +224,7 @@ namespace Solvator.Controls
                 BeforeCheckedChangedEvent?.Invoke(this, out accept);
                 if (accept) Checked = !Checked;
             }
+            base.OnMouseDoubleClick(e);
         }
 
         /// <summary>overloaded paint method</summary>

@@ -63,6 +63,7 @@ namespace Solvator.Controls
                 // the size is positive again.
                 if ((Width <= 0) || (!(Height > 0)))
                     return;
+                m_arrowPaths?.Dispose();
                 m_arrowPaths = new GraphicsPath();
                 // The arrow is a downward triangle inside the button strip. With btWidth 18, Width
                 // 121 and Height 21, integer division gives the points (109,7), (115,7) and
@@ -223,6 +224,7 @@ namespace Solvator.Controls
 
                     // The text area stops where the button strip begins and is centred vertically.
                     _g.DrawString(this.Text, this.Font, B, new Rectangle(1, 1, Width - btWidth, Height-2), format);
+                    format.Dispose();
                 }
 
 

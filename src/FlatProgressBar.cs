@@ -91,10 +91,10 @@ namespace Solvator.Controls
             Graphics g = e.Graphics;
             g.Clear(BackColor);
             // Width·(Value−Minimum)/(Maximum−Minimum). For Width 462, range 0–100 and Value 50,
-            // the bar is 231 pixels. Value is not clamped to the range.
+            // the bar is 231 pixels. Value is not clamped to the range. An empty range draws no bar.
             RectangleF bar = new RectangleF(
                 0, 0,
-                (float)(this.Width * (Value - Minimum) / (Maximum - Minimum)),
+                Maximum == Minimum ? 0 : (float)(this.Width * (Value - Minimum) / (Maximum - Minimum)),
                 this.Height);
 
             using (var brush = new SolidBrush(ForeColor))
@@ -105,11 +105,11 @@ namespace Solvator.Controls
 
         /// <summary>
         /// Inverse of the paint mapping: x 231 on a 462-pixel bar with range 0–100 gives 50. Value
-        /// is assigned and repainted before the event fires with it.
+        /// is kept within the range, assigned and repainted before the event fires with it.
         /// </summary>
         private void _updateValue(int x)
         {
-            Value = (decimal)x * (Maximum - Minimum) / Width + Minimum;
+            Value = System.Math.Max(Minimum, System.Math.Min(Maximum, (decimal)x * (Maximum - Minimum) / Width + Minimum));
             FireValueChangedEvent(Value);
         }
 
@@ -117,6 +117,7 @@ namespace Solvator.Controls
         {
             if (EnableManualMouse)
                 _updateValue(e.X);
+            base.OnMouseClick(e);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -126,6 +127,7 @@ namespace Solvator.Controls
                 if (e.Button == MouseButtons.Left)
                     _updateValue(e.X);
             }
+            base.OnMouseMove(e);
         }
 
         private void InitializeComponent()

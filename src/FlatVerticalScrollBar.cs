@@ -35,6 +35,7 @@ namespace Solvator.Controls
             // match. A new FixedWidth takes effect at the next resize or paint.
             if (this.Width != FixedWidth)
                 this.Width = FixedWidth;
+            base.OnResize(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)

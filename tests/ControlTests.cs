@@ -97,6 +97,13 @@ namespace Solvator.Controls.Tests
                 Assert.False(a.Checked);
                 a.Checked = true;
                 Assert.False(a.Checked);
+
+                // A checked button keeps its checked look through being disabled and enabled.
+                b.ContentBackColorChecked = Color.Red;
+                b.Checked = true;
+                b.Enabled = false;
+                b.Enabled = true;
+                using (var bmp = Draw(b)) Assert.True(Same(Color.Red, bmp.GetPixel(b.Width / 2, b.Height / 2)));
             }
             // Checked before it has a parent, as designer code sets it.
             Assert.True(new RoundButton { CheckEnable = true, Checked = true }.Checked);
@@ -211,6 +218,8 @@ namespace Solvator.Controls.Tests
                 Assert.Equal(150m, bar.Value);
                 Raise(bar, "OnMouseMove", Mouse(MouseButtons.None, 20, 5));
                 Assert.Equal(150m, bar.Value);
+                bar.Maximum = bar.Minimum;
+                using (var bmp = Draw(bar)) Assert.True(Same(bar.BackColor, bmp.GetPixel(2, 5)));
             }
         }
 
@@ -375,8 +384,11 @@ namespace Solvator.Controls.Tests
         public void Styled_plain_controls_keep_their_look()
         {
             var bar = new FlatVerticalScrollBar { Height = 100 };
+            bool resized = false;
+            bar.Resize += (o, e) => resized = true;
             bar.Width = 40;
             Assert.Equal(8, bar.Width);
+            Assert.True(resized);
             var grid = new FlatPropertyGrid { CategorySplitterColor = Color.Red, SelectedObject = new Thing() };
             Assert.Equal(Color.Red, grid.CategorySplitterColor);
             Assert.Equal(Color.FromArgb(0, 33, 44), grid.ViewBorderColor);

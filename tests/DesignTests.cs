@@ -42,13 +42,22 @@ namespace Solvator.Controls.Tests
     /// <summary>
     /// The site a designer host gives each component it holds.
     /// </summary>
-    class DesignSite : ISite
+    class DesignSite : ISite, IComponentChangeService
     {
         public IComponent Component { get; set; }
         public IContainer Container => null;
         public bool DesignMode => true;
         public string Name { get; set; } = "control1";
-        public object GetService(Type t) => null;
+        public object GetService(Type t) => t == typeof(IComponentChangeService) ? this : null;
+
+        // The change service: it keeps the names of the members changed, as undo would.
+        public List<string> Changed = new List<string>();
+        public event ComponentEventHandler ComponentAdded, ComponentAdding, ComponentRemoved, ComponentRemoving;
+        public event ComponentChangedEventHandler ComponentChanged;
+        public event ComponentChangingEventHandler ComponentChanging;
+        public event ComponentRenameEventHandler ComponentRename;
+        public void OnComponentChanged(object component, MemberDescriptor member, object oldValue, object newValue) => Changed.Add(member.Name);
+        public void OnComponentChanging(object component, MemberDescriptor member) { }
     }
 
     public class DesignTests
@@ -192,6 +201,13 @@ namespace Solvator.Controls.Tests
             Assert.True(round.Checked);
             rb.Image = new Bitmap(4, 4);
             Assert.Same(round.Image, rb.Image);
+
+            var panel = new FlatFlowPanel();
+            var site = new DesignSite { Component = panel };
+            panel.Site = site;
+            new FlatContainerActionList(panel) { Dock = DockStyle.Left, BackColor = Color.Red };
+            Assert.Equal(DockStyle.Left, panel.Dock);
+            Assert.Equal(new[] { "Dock", "BackColor" }, site.Changed);
         }
 
         [Fact]

@@ -9,8 +9,8 @@ using System.Windows.Forms.Design;
 namespace Solvator.Controls.Design
 {
     /// <summary>
-    /// Smart-tag panel for a FlatContainer. Each property writes straight through to the control,
-    /// so edits in the panel change the control itself.
+    /// Smart-tag panel for a FlatContainer. Each property writes through to the control, so edits
+    /// in the panel change the control itself.
     /// </summary>
     public class FlatContainerActionList : DesignerActionList
     {
@@ -25,40 +25,49 @@ namespace Solvator.Controls.Design
             designerActionUISvc = GetService(typeof(DesignerActionUIService)) as DesignerActionUIService;
         }
 
+        /// <summary>
+        /// Sets a property of the control through its descriptor, so the designer hears of the
+        /// change: it marks the form dirty, can undo it and serialises the new value.
+        /// </summary>
+        private void SetValue(string name, object value)
+        {
+            TypeDescriptor.GetProperties(_control)[name].SetValue(_control, value);
+        }
+
         public string Name
         {
             get { return _control.Name; }
-            set { _control.Name = value; }
+            set { SetValue(nameof(Name), value); }
         }
 
         public DockStyle Dock
         {
             get { return _control.Dock; }
-            set { _control.Dock = value; }
+            set { SetValue(nameof(Dock), value); }
         }
 
         public AnchorStyles Anchor
         {
             get { return _control.Anchor; }
-            set { _control.Anchor = value; }
+            set { SetValue(nameof(Anchor), value); }
         }
 
         public Size Size
         {
             get { return _control.Size; }
-            set { _control.Size = value; }
+            set { SetValue(nameof(Size), value); }
         }
 
         public Padding Margin
         {
             get { return _control.Margin; }
-            set { _control.Margin = value; }
+            set { SetValue(nameof(Margin), value); }
         }
 
         public Padding Padding
         {
             get { return _control.Padding; }
-            set { _control.Padding = value; }
+            set { SetValue(nameof(Padding), value); }
         }
 
 
@@ -69,14 +78,14 @@ namespace Solvator.Controls.Design
         public Color BackColor
         {
             get { return _control.BackColor; }
-            set { _control.BackColor = value; }
+            set { SetValue(nameof(BackColor), value); }
         }
 
         [Editor(typeof(NiceColorPaletteEditor), typeof(UITypeEditor))]
         public Color ForeColor
         {
             get { return _control.ForeColor; }
-            set { _control.ForeColor = value; }
+            set { SetValue(nameof(ForeColor), value); }
         }
 
 
@@ -100,7 +109,7 @@ namespace Solvator.Controls.Design
         public Font Font
         {
             get { return _control.Font; }
-            set { _control.Font = value; }
+            set { SetValue(nameof(Font), value); }
         }
 
 

@@ -38,6 +38,14 @@ namespace Solvator.Controls.Design
             myAdorner.Glyphs.Add(myGlyph);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // The adorner holds the glyph, which holds the control; both leave with the designer.
+            if (disposing && myAdorner != null)
+                BehaviorService?.Adorners.Remove(myAdorner);
+            base.Dispose(disposing);
+        }
+
     }
 
 }

@@ -121,7 +121,8 @@ namespace Solvator.Controls.Design
                 // a message box instead of letting the designer fail.
                 Color color = (Color)e.Value;
 
-                e.Graphics.FillRectangle(new SolidBrush(color), e.Bounds);
+                using (var brush = new SolidBrush(color))
+                    e.Graphics.FillRectangle(brush, e.Bounds);
             }
             catch (Exception e1)
             {

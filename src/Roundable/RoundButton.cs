@@ -206,8 +206,9 @@ namespace Solvator.Controls.Roundable
 
         protected override void OnEnabledChanged(EventArgs e)
         {
-            // Disabling the button drops any hover or pressed look.
-            if (!Enabled) CurrentState = State.Normal;
+            // Disabling the button drops any hover or pressed look; a checked button keeps its
+            // checked look.
+            if (!Enabled) CurrentState = Checked ? State.Checked : State.Normal;
             base.OnEnabledChanged(e);
         }
 

@@ -6,7 +6,7 @@ using System.Drawing.Design;
 
 namespace Solvator.Controls.Roundable
 {
-    [DefaultEvent("CheckedChangeEvent")]
+    [DefaultEvent("CheckedChangedEvent")]
     public partial class RoundCheckBox : UserControl
     {
         /// <summary>

@@ -623,6 +623,7 @@ namespace Solvator.Controls.Roundable
                 // inset and thickness 3 gives 1.
                 m_rectBorder = Inflate(m_rectBounds, Margin + new Padding(thkHalf, thkHalf, thkHalf, thkHalf));
                 m_rectContent = Inflate(m_rectBorder, Padding + new Padding(thkHalf, thkHalf, thkHalf, thkHalf));
+                BorderPath?.Dispose();
                 BorderPath = new GraphicsPath();
             }
             else
@@ -631,6 +632,7 @@ namespace Solvator.Controls.Roundable
                 m_rectBounds = new Rectangle(-1, -1, Width + 1, Height + 1);
                 m_rectBorder = Inflate(m_rectBounds, Margin + new Padding(thkHalf, thkHalf, thkHalf, thkHalf));
                 m_rectContent = Inflate(m_rectBorder, Padding + new Padding(thkHalf, thkHalf, thkHalf, thkHalf));
+                BorderPath?.Dispose();
                 BorderPath = new GraphicsPath();
             }
             //
@@ -889,7 +891,7 @@ namespace Solvator.Controls.Roundable
 
             if (DesignMode && DebugMode)
             {
-                g.DrawRectangle(new Pen(Color.Lime, 1), m_rectText);
+                g.DrawRectangle(Pens.Lime, m_rectText);
             }
         }
 

@@ -84,7 +84,9 @@ namespace Solvator.Controls.ZeroCode {
             get => _colorStripeFG;
             set {
                 this._colorStripeFG = value;
-                // The brush is rebuilt here so OnPaint draws the new colour on the next frame.
+                // The brush is rebuilt here so OnPaint draws the new colour on the next frame. The
+                // old one is disposed first.
+                _brushFG?.Dispose();
                 _brushFG = new SolidBrush(_colorStripeFG);
             }
         }
