@@ -202,6 +202,12 @@ namespace Solvator.Controls.Tests
             rb.Image = new Bitmap(4, 4);
             Assert.Same(round.Image, rb.Image);
 
+            var roundSite = new DesignSite { Component = round };
+            round.Site = roundSite;
+            ((FlatControlActionList)lists[1]).Text = "go";
+            Assert.Equal("go", round.Text);
+            Assert.Equal(new[] { "Text" }, roundSite.Changed);
+
             var panel = new FlatFlowPanel();
             var site = new DesignSite { Component = panel };
             panel.Site = site;

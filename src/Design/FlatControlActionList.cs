@@ -43,31 +43,31 @@ namespace Solvator.Controls.Design
         public DockStyle Dock
         {
             get { return this._control.Dock; }
-            set { this._control.Dock = value; }
+            set { SetValue("Dock", value); }
         }
 
         public AnchorStyles Anchor
         {
             get { return this._control.Anchor; }
-            set { this._control.Anchor = value; }
+            set { SetValue("Anchor", value); }
         }
 
         public Size Size
         {
             get { return this._control.Size; }
-            set { this._control.Size = value; }
+            set { SetValue("Size", value); }
         }
 
         public Padding Margin
         {
             get { return this._control.Margin; }
-            set { this._control.Margin = value; }
+            set { SetValue("Margin", value); }
         }
 
         public Padding Padding
         {
             get { return this._control.Padding; }
-            set { this._control.Padding = value; }
+            set { SetValue("Padding", value); }
         }
 
         public ContentAlignment TextAlign
@@ -86,9 +86,9 @@ namespace Solvator.Controls.Design
             set
             {
                 if (this._control is ButtonBase)
-                    (this._control as ButtonBase).TextAlign = value;
+                    SetValue("TextAlign", value);
                 else if (this._control is Label)
-                    (this._control as Label).TextAlign = value;
+                    SetValue("TextAlign", value);
             }
         }
 
@@ -110,11 +110,11 @@ namespace Solvator.Controls.Design
             set
             {
                 if (this._control is ButtonBase)
-                    (this._control as ButtonBase).Image = value;
+                    SetValue("Image", value);
                 else if (this._control is Label)
-                    (this._control as Label).Image = value;
+                    SetValue("Image", value);
                 else if (this._control is RoundControlBase)
-                    (this._control as RoundControlBase).Image = value;
+                    SetValue("Image", value);
             }
         }
 
@@ -132,9 +132,9 @@ namespace Solvator.Controls.Design
             set
             {
                 if (this._control is ButtonBase)
-                    (this._control as ButtonBase).ImageAlign = value;
+                    SetValue("ImageAlign", value);
                 else if (this._control is Label)
-                    (this._control as Label).ImageAlign = value;
+                    SetValue("ImageAlign", value);
             }
         }
 
@@ -154,44 +154,39 @@ namespace Solvator.Controls.Design
             set
             {
                 if (this._control is ButtonBase)
-                    (this._control as ButtonBase).TextImageRelation = value;
+                    SetValue("TextImageRelation", value);
                 else if (this._control is RoundControlBase)
-                    (this._control as RoundControlBase).TextIconRelation = value;
+                    SetValue("TextIconRelation", value);
             }
         }
 
         public string Text
         {
             // Goes through the RoundControlBase type so that a Text member it declares with new is
-            // used instead of Control.Text.
+            // used instead of Control.Text. The descriptor that SetValue finds is the most derived
+            // one, so writes reach the same member.
             get { return this._control is RoundControlBase ? (this._control as RoundControlBase).Text : this._control.Text; }
-            set
-            {
-                if (this._control is RoundControlBase)
-                    (this._control as RoundControlBase).Text = value;
-                else
-                    this._control.Text = value;
-            }
+            set { SetValue("Text", value); }
         }
 
         public string Name
         {
             get { return this._control.Name; }
-            set { this._control.Name = value; }
+            set { SetValue("Name", value); }
         }
 
         [EditorAttribute(typeof(NiceColorPaletteEditor), typeof(UITypeEditor))]
         public Color BackColor
         {
             get { return this._control.BackColor; }
-            set { this._control.BackColor = value; }
+            set { SetValue("BackColor", value); }
         }
 
         [EditorAttribute(typeof(NiceColorPaletteEditor), typeof(UITypeEditor))]
         public Color ForeColor
         {
             get { return this._control.ForeColor; }
-            set { this._control.ForeColor = value; }
+            set { SetValue("ForeColor", value); }
         }
 
         [EditorAttribute(typeof(NiceColorPaletteEditor), typeof(UITypeEditor))]
@@ -201,7 +196,7 @@ namespace Solvator.Controls.Design
             // control. Their items may only be added where IsEditable or a type check limits them
             // to controls exposing the backing member.
             get { return (this._control as RoundControlBase).ContentBackColor; }
-            set { (this._control as RoundControlBase).ContentBackColor = value; }
+            set { SetValue("ContentBackColor", value); }
         }
 
         [EditorAttribute(typeof(NiceColorPaletteEditor), typeof(UITypeEditor))]
@@ -223,7 +218,7 @@ namespace Solvator.Controls.Design
                 if (this._control is ButtonBase)
                     (this._control as ButtonBase).FlatAppearance.MouseDownBackColor = value;
                 else if (this._control is RoundControlBase)
-                    (this._control as RoundControlBase).ContentBackColorMouseDown = value;
+                    SetValue("ContentBackColorMouseDown", value);
             }
         }
 
@@ -244,7 +239,7 @@ namespace Solvator.Controls.Design
                 if (this._control is ButtonBase)
                     (this._control as ButtonBase).FlatAppearance.MouseOverBackColor = value;
                 else if (this._control is RoundControlBase)
-                    (this._control as RoundControlBase).ContentBackColorMouseOver = value;
+                    SetValue("ContentBackColorMouseOver", value);
             }
         }
 
@@ -252,14 +247,14 @@ namespace Solvator.Controls.Design
         public Color MouseOverForeColor
         {
             get { return (this._control as RoundControlBase).ForeColorMouseOver; }
-            set { (this._control as RoundControlBase).ForeColorMouseOver = value; }
+            set { SetValue("ForeColorMouseOver", value); }
         }
 
         [EditorAttribute(typeof(NiceColorPaletteEditor), typeof(UITypeEditor))]
         public Color MouseDownForeColor
         {
             get { return (this._control as RoundControlBase).ForeColorMouseDown; }
-            set { (this._control as RoundControlBase).ForeColorMouseDown = value; }
+            set { SetValue("ForeColorMouseDown", value); }
         }
 
         [EditorAttribute(typeof(NiceColorPaletteEditor), typeof(UITypeEditor))]
@@ -278,7 +273,7 @@ namespace Solvator.Controls.Design
                 if (this._control is ButtonBase)
                     (this._control as ButtonBase).FlatAppearance.CheckedBackColor = value;
                 else if (this._control is RoundControlBase)
-                    (this._control as RoundControlBase).ContentBackColorChecked = value;
+                    SetValue("ContentBackColorChecked", value);
             }
         }
 
@@ -286,7 +281,7 @@ namespace Solvator.Controls.Design
         public Color CheckedForeColor
         {
             get { return (this._control as RoundControlBase).ForeColorChecked; }
-            set { (this._control as RoundControlBase).ForeColorChecked = value; }
+            set { SetValue("ForeColorChecked", value); }
         }
 
         public int BorderThickness
@@ -303,7 +298,7 @@ namespace Solvator.Controls.Design
                 if (this._control is ButtonBase)
                     (this._control as ButtonBase).FlatAppearance.BorderSize = value;
                 if (this._control is RoundControlBase)
-                    (this._control as RoundControlBase).BorderThickness = value;
+                    SetValue("BorderThickness", value);
             }
         }
 
@@ -323,14 +318,14 @@ namespace Solvator.Controls.Design
                 if (this._control is ButtonBase)
                     (this._control as ButtonBase).FlatAppearance.BorderColor = value;
                 else if (this._control is RoundControlBase)
-                    (this._control as RoundControlBase).BorderColor = value;
+                    SetValue("BorderColor", value);
             }
         }
 
         public bool AutoSize
         {
             get { return this._control.AutoSize; }
-            set { this._control.AutoSize = value; }
+            set { SetValue("AutoSize", value); }
         }
 
         public SizeMode ImageSizeMode
@@ -338,13 +333,13 @@ namespace Solvator.Controls.Design
             // Throws on any control that is not a RoundControlBase. The item is only added when
             // IsEditable finds ImageSizeMode.
             get { return (this._control as RoundControlBase).ImageSizeMode; }
-            set { (this._control as RoundControlBase).ImageSizeMode = value; }
+            set { SetValue("ImageSizeMode", value); }
         }
 
         public Font Font
         {
             get { return this._control.Font; }
-            set { this._control.Font = value; }
+            set { SetValue("Font", value); }
         }
 
         /// <summary>
@@ -370,6 +365,15 @@ namespace Solvator.Controls.Design
             }
         }
 
+        /// <summary>
+        /// Sets a property of the control through its descriptor, so the designer hears of the
+        /// change: it marks the form dirty, can undo it and serialises the new value.
+        /// </summary>
+        private void SetValue(string name, object value)
+        {
+            TypeDescriptor.GetProperties(_control)[name].SetValue(_control, value);
+        }
+
         private void SetProperty(string propertyName, object value)
         {
             var filtered = _props.Where(p => p.Name == propertyName && p.IsDefined(typeof(BrowsableAttribute)) && p.GetCustomAttributes<BrowsableAttribute>().Contains(BrowsableAttribute.Yes));
@@ -383,55 +387,55 @@ namespace Solvator.Controls.Design
         public Color TagColor
         {
             get { return (this._control as RoundControlBase).TagColor; }
-            set { (this._control as RoundControlBase).TagColor = value; }
+            set { SetValue("TagColor", value); }
         }
 
         public bool TagVisible
         {
             get { return (this._control as RoundControlBase).TagVisible; }
-            set { (this._control as RoundControlBase).TagVisible = value; }
+            set { SetValue("TagVisible", value); }
         }
 
         public TagLocation TagLocation
         {
             get { return (this._control as RoundControlBase).TagLocation; }
-            set { (this._control as RoundControlBase).TagLocation = value; }
+            set { SetValue("TagLocation", value); }
         }
 
         public int TagWidth
         {
             get { return (this._control as RoundControlBase).TagWidth; }
-            set { (this._control as RoundControlBase).TagWidth = value; }
+            set { SetValue("TagWidth", value); }
         }
 
         public int TagOffset
         {
             get { return (this._control as RoundControlBase).TagOffset; }
-            set { (this._control as RoundControlBase).TagOffset = value; }
+            set { SetValue("TagOffset", value); }
         }
 
         public Image Icon
         {
             get { return (this._control as RoundControlBase).Icon; }
-            set { (this._control as RoundControlBase).Icon = value; }
+            set { SetValue("Icon", value); }
         }
 
         public bool IconVisible
         {
             get { return (this._control as RoundControlBase).IconVisible; }
-            set { (this._control as RoundControlBase).IconVisible = value; }
+            set { SetValue("IconVisible", value); }
         }
 
         public int IconSize
         {
             get { return (this._control as RoundControlBase).IconSize; }
-            set { (this._control as RoundControlBase).IconSize = value; }
+            set { SetValue("IconSize", value); }
         }
 
         public float IconPortion
         {
             get { return (this._control as RoundControlBase).IconPortion; }
-            set { (this._control as RoundControlBase).IconPortion = value; }
+            set { SetValue("IconPortion", value); }
         }
 
         public bool Checked
@@ -448,9 +452,9 @@ namespace Solvator.Controls.Design
             set 
             {
                 if (this._control is FlatCheckedButton)
-                    (this._control as FlatCheckedButton).Checked = value;
+                    SetValue("Checked", value);
                 else if (this._control is FlatExclusiveCheckedButton)
-                    (this._control as FlatExclusiveCheckedButton).Checked = value;                
+                    SetValue("Checked", value);                
             }
         }
         #endregion
