@@ -110,6 +110,7 @@ namespace Solvator.Controls
 
         public void Clear()
         {
+            _bmp?.Dispose();
             _bmp = null;
             Invalidate();
         }
@@ -122,7 +123,9 @@ namespace Solvator.Controls
             }
             else
             {
+                var old = _bmp;
                 _bmp = img.ToBitmap();
+                old?.Dispose();
 
                 if (_autoSize) AutoScale();
                 else Invalidate();
@@ -148,7 +151,7 @@ namespace Solvator.Controls
                 {
                     using (SolidBrush b = new SolidBrush(ForeColor))
                     {
-                        using (Pen p = Pens.Black)
+                        using (Pen p = new Pen(Color.Black))
                         {
                             RectangleF r = new RectangleF(0, 0, _bmp.Width, _bmp.Height);
                             g.DrawImage(_bmp, r);
@@ -219,8 +222,9 @@ namespace Solvator.Controls
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                LotusAPI.Logger.Error(ex.Message);
             }
         }
 
@@ -231,6 +235,7 @@ namespace Solvator.Controls
             {
                 AutoScale();
             }
+            base.OnSizeChanged(e);
         }
 
         public void AutoScale()
@@ -367,6 +372,7 @@ namespace Solvator.Controls
         {
             var itm = sender as ToolStripMenuItem;
             itm.Checked = !itm.Checked;
+            Invalidate();
         }
 
         [System.ComponentModel.Category("Solvator")]

@@ -126,7 +126,8 @@ namespace Solvator.Controls
                 ImageAnimator.UpdateFrames(_img);
 
                 _girlOffset += 2;
-                _girlOffset %= Width;
+                // A panel with no width has no track to run along.
+                if (Width > 0) _girlOffset %= Width;
             }
             Invalidate();
         }
@@ -185,6 +186,13 @@ namespace Solvator.Controls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The timer would otherwise tick on, keeping the panel alive.
+                _tmr.Dispose();
+                _brushFG.Dispose();
+                ImageAnimator.StopAnimate(_img, null);
             }
             base.Dispose(disposing);
         }

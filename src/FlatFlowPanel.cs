@@ -106,7 +106,8 @@ namespace Solvator.Controls
             try
             {
                 int n = this.Controls.Count;
-                if (n == 0)
+                // Nothing to place, or no room inside the padding to place it in.
+                if (n == 0 || Width <= Padding.Horizontal || Height <= Padding.Vertical)
                     return;
 
                 this.SuspendLayout();
@@ -127,8 +128,8 @@ namespace Solvator.Controls
                 // find the square root to set the number of columns
                 int large = (int)System.Math.Sqrt(element_area);
 
-                // find the number of columns
-                int large_column_count = (int)System.Math.Round((float)W / (float)large);
+                // find the number of columns; a panel narrower than half a cell still has one
+                int large_column_count = System.Math.Max(1, (int)System.Math.Round((float)W / (float)large));
                 // find the number of rows
                 int row_count = (int)System.Math.Ceiling((float)n / (float)large_column_count);
 

@@ -21,16 +21,19 @@ namespace Solvator.Controls
             get => _theme;
             set
             {
+                // The handler leaves the previous theme, so only the current one applies, once per
+                // change.
+                if (_theme != null) _theme.PropertyChanged -= Theme_PropertyChanged;
                 _theme = value;
                 // A null theme is stored but not applied, since ApplyTheme reads its colours.
                 if (_theme == null) return;
 
-                // A new handler is added on every assignment and none is removed, so assigning the
-                // same theme twice makes ApplyTheme run twice per change.
-                _theme.PropertyChanged += (o, e) => ApplyTheme();
+                _theme.PropertyChanged += Theme_PropertyChanged;
                 ApplyTheme();
             }
         }
+
+        private void Theme_PropertyChanged(object sender, PropertyChangedEventArgs e) => ApplyTheme();
 
         public void ApplyTheme()
         {
@@ -94,6 +97,8 @@ namespace Solvator.Controls
             // ToImagePos never sees an image with stale dimensions.
             Action run = () =>
             {
+                // The bitmap shown before was made here too, so it is released once replaced.
+                var old = this.Image;
                 if (img != null)
                 {
                     this.Image = img.ToBitmap();
@@ -106,6 +111,7 @@ namespace Solvator.Controls
                     this.ImgWidth = 0;
                     this.ImgHeight = 0;
                 }
+                old?.Dispose();
             };
 
             // Callers on a camera thread are marshalled with BeginInvoke, so the call returns

@@ -19,6 +19,8 @@ namespace Solvator.Controls
             {
                 components.Dispose();
             }
+            // Stops a running animation, which would otherwise tick on a disposed target.
+            if (disposing) _tmr.Dispose();
             base.Dispose(disposing);
         }
 

@@ -123,6 +123,13 @@ namespace Solvator.Controls
             get { return _activationSource; }
             set
             {
+                // The previous source stops triggering resizes.
+                if (_activationSource != null)
+                {
+                    _activationSource.MouseClick -= _activationSource_MouseClick;
+                    _activationSource.MouseEnter -= _activationSource_MouseEnter;
+                    _activationSource.MouseLeave -= _activationSource_MouseLeave;
+                }
                 _activationSource = value;
                 if (_activationSource == null)
                 {

@@ -249,6 +249,19 @@ namespace Solvator.Controls.Tests
             for (int i = 0; i < 6; i++) six.Controls.Add(new Panel());
             six.DoLayout();
             Assert.Equal(Enumerable.Range(0, 6).Select(i => new Point(i % 3 * 133, i / 3 * 100)), six.Controls.Cast<Control>().Select(c => c.Location));
+
+            // Through a resize to no height, the children's own layout keeps working.
+            var inner = new Panel { Dock = DockStyle.Fill };
+            six.Controls[0].Controls.Add(inner);
+            six.Height = 0;
+            six.Height = 300;
+            Assert.Equal(six.Controls[0].Size, inner.Size);
+
+            // A panel narrower than half a cell still gives its child a column.
+            var narrow = new FlatFlowPanel { Size = new Size(20, 500), Padding = new Padding(5) };
+            narrow.Controls.Add(new Panel());
+            narrow.DoLayout();
+            Assert.Equal(new Rectangle(5, 5, 10, 490), narrow.Controls[0].Bounds);
         }
 
         class Source : Panel

@@ -75,11 +75,18 @@ namespace Solvator.Controls.Tests
                 using (var bmp = Draw(view))
                     Assert.All(Enumerable.Range(110, 60).Select(x => bmp.GetPixel(x, 8)), c => Assert.True(Same(Color.Lime, c)));
 
-                // Clearing repaints the view.
+                // Clearing repaints the view and releases the bitmap shown.
+                var shown = (Bitmap)typeof(AdvancedImageView).GetField("_bmp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
                 bool repainted = false;
                 view.Invalidated += (o, e) => repainted = true;
                 view.SetImage(null);
                 Assert.True(repainted);
+                Assert.Throws<System.ArgumentException>(() => shown.Width);
+
+                bool sized = false;
+                view.SizeChanged += (o, e) => sized = true;
+                f.Width += 20;
+                Assert.True(sized);
             }
         }
 
@@ -104,6 +111,9 @@ namespace Solvator.Controls.Tests
                     var c = bmp.GetPixel(250, 20);
                     Assert.True(c.B > 200 && c.R < 60 && c.G < 60);
                 }
+                var first = view.Image;
+                view.SetImage(Image());
+                Assert.Throws<System.ArgumentException>(() => first.Width);
                 Keys key = Keys.None;
                 view.KeyDown += e => key = e.KeyCode;
                 Raise(view, "OnKeyDown", new KeyEventArgs(Keys.A));

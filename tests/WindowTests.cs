@@ -12,12 +12,20 @@ namespace Solvator.Controls.Tests
     public class SlowForm : Form
     {
         public static string StatusSeen;
-        public static bool SplashSeen;
+        public static bool SplashSeen, LogoSeen;
 
         public SlowForm()
         {
             SplashWindow splash = null;
             SplashSeen = Pump(5000, () => (splash = Application.OpenForms.OfType<SplashWindow>().FirstOrDefault(s => s.Visible)) != null);
+            LogoSeen = Pump(2000, () =>
+            {
+                using (var shot = new Bitmap(1, 1))
+                {
+                    using (var g = Graphics.FromImage(shot)) g.CopyFromScreen(splash.Left + 600, splash.Top + 150, 0, 0, new Size(1, 1));
+                    return Same(Color.Red, shot.GetPixel(0, 0));
+                }
+            });
             Logger.Error("loading the slow form");
             var status = All(splash).OfType<FlatLabel>().First(x => x.Name == "lblStatus");
             Pump(2000, () => status.Text == "loading the slow form");
@@ -42,7 +50,7 @@ namespace Solvator.Controls.Tests
             {
                 var output = p.StandardOutput.ReadToEndAsync();
                 if (!p.WaitForExit(60000)) p.Kill();
-                Assert.Equal("splash seen: True\nstatus: loading the slow form\nsplash closed: True\nloading: False\n", output.Result.Replace("\r", ""));
+                Assert.Equal("splash seen: True\nlogo seen: True\nstatus: loading the slow form\nsplash closed: True\nloading: False\n", output.Result.Replace("\r", ""));
                 Assert.Equal(0, p.ExitCode);
             }
         }
@@ -103,7 +111,11 @@ namespace Solvator.Controls.Tests
                     using (var after = Draw(banner))
                         Assert.Contains(Enumerable.Range(0, 40), x => before.GetPixel(x, 20) != after.GetPixel(x, 20));
                 }
+                banner.Width = 0;
+                Raise(banner, "Tmr_Tick", banner, System.EventArgs.Empty);
             }
+            // Disposed with the form, it stops its stripes.
+            Assert.False(banner.StripeMotionEnable);
         }
     }
 }

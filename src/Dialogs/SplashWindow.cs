@@ -66,6 +66,7 @@ namespace Solvator.Controls.Dialogs
 
         Stopwatch _sw = new Stopwatch();
         bool _shouldStop = false;
+        bool _topmost = true;
         int _pval = 0;
 
 
@@ -123,8 +124,9 @@ namespace Solvator.Controls.Dialogs
             FormClosing += SplashWindow_FormClosing;
             Load += SplashWindow_Load;
 
-            // With Opaque set, the background is never erased, so SplashWindow_Paint must clear
-            // the whole area each frame. Double buffering stops the 50 ms redraws from flickering.
+            // With Opaque set, the background is never erased nor its image drawn, so
+            // SplashWindow_Paint must clear the whole area each frame and draw the logo. Double
+            // buffering stops the 50 ms redraws from flickering.
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             SetStyle(ControlStyles.Opaque, true);
@@ -154,6 +156,7 @@ namespace Solvator.Controls.Dialogs
             points.Add(new PointF(0, h));
             points.Add(new PointF(0, points.First().Y));
             g.FillClosedCurve(brush, points.ToArray());
+            brush.Dispose();
         }
 
         private void SplashWindow_Paint(object sender, PaintEventArgs e)
@@ -184,6 +187,9 @@ namespace Solvator.Controls.Dialogs
                     // Each lower layer moves 1.2 times faster than the one above.
                     t *= 1.2f;
                 }
+                // Opaque skips the background image, so the logo is drawn here, over the waves.
+                if (Logo != null)
+                    g.DrawImage(Logo, 0, 0, width, height);
             }
             catch
             {
@@ -196,7 +202,7 @@ namespace Solvator.Controls.Dialogs
             // MinDelay is measured from Load, not from construction.
             _sw.Start();
             timer1.Start();
-            TopMost = true;
+            TopMost = _topmost;
             BringToFront();
         }
 
@@ -268,7 +274,7 @@ namespace Solvator.Controls.Dialogs
             // The splash runs its own message loop on a separate STA thread, because WinForms UI
             // needs an STA thread. Meanwhile T is built on the calling thread. T needs a public
             // parameterless constructor.
-            var splash = new SplashWindow(img, txt, min_delay);
+            var splash = new SplashWindow(img, txt, min_delay) { _topmost = topmost };
             var splash_thread = new Thread(() => Application.Run(splash));
             splash_thread.SetApartmentState(ApartmentState.STA); // set the form thread to STA
             splash_thread.Start();
@@ -280,8 +286,9 @@ namespace Solvator.Controls.Dialogs
             }
             catch (Exception xx)
             {
-                // Splash controls belong to the splash thread, so Hide is marshalled there.
-                splash.BeginInvoke((Action)(() => splash.Hide()));
+                // Splash controls belong to the splash thread, so Hide is marshalled there, once
+                // that thread has made the window.
+                if (splash.IsHandleCreated) splash.BeginInvoke((Action)(() => splash.Hide()));
                 MessageBox.Show(xx.Message + "\n" + xx.StackTrace, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Any failure while building T ends the process with exit code -1.
                 Environment.Exit(-1);
@@ -309,6 +316,8 @@ namespace Solvator.Controls.Dialogs
 
                     };
                 }
+                // Anything that is not a form is never shown, so the splash is told to stop now.
+                else splash.Terminate();
             }
             return v;
         }

@@ -17,14 +17,18 @@ namespace Solvator.Controls.Roundable
             get => _theme;
             set
             {
+                // The handler leaves the previous theme, so only the current one applies.
+                if (_theme != null) _theme.PropertyChanged -= Theme_PropertyChanged;
                 _theme = value;
                 // A null theme is stored but not applied.
                 if (_theme == null) return;
 
-                _theme.PropertyChanged += (o, e) => ApplyTheme();
+                _theme.PropertyChanged += Theme_PropertyChanged;
                 ApplyTheme();
             }
         }
+
+        private void Theme_PropertyChanged(object sender, PropertyChangedEventArgs e) => ApplyTheme();
 
         /// <summary>
         /// Fills the state background, then draws the image, the tag, the icon and the text over it.

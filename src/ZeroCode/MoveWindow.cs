@@ -28,6 +28,14 @@ namespace Solvator.Controls.ZeroCode
             get => _src; 
             set
             {
+                // The previous source stops moving the form.
+                if (_src != null)
+                {
+                    _src.MouseMove -= _src_MouseMove;
+                    _src.MouseDoubleClick -= _src_MouseDoubleClick;
+                    _src.MouseEnter -= _src_MouseEnter;
+                    _src.MouseLeave -= _src_MouseLeave;
+                }
                 _src = value;
                 if (_src == null) return;
                 // TargetForm is replaced by whatever form hosts the source, which is null if the

@@ -30,6 +30,7 @@ namespace Solvator.Controls.ZeroCode
         {
             // The next paint recreates the bitmap at the new size, and everything drawn so far is
             // lost.
+            _bmp?.Dispose();
             _bmp = null;
 
             base.OnSizeChanged(e);
@@ -91,8 +92,8 @@ namespace Solvator.Controls.ZeroCode
         {
             if (_bmp != null && _bmp.Width == Width && _bmp.Height == Height)
             {
-                var g = Graphics.FromImage(_bmp);
-                g.Clear(BackColor);
+                using (var g = Graphics.FromImage(_bmp))
+                    g.Clear(BackColor);
             }
             else _bmp = null;
         }
@@ -113,6 +114,7 @@ namespace Solvator.Controls.ZeroCode
             }
             // Each command draws once and then lives on only as pixels in the bitmap.
             _cmds.Clear();
+            g.Dispose();
 
             e.Graphics.DrawImage(_bmp, 0, 0);
         }
