@@ -58,7 +58,7 @@ namespace Solvator.Controls.Tests
         [Fact]
         public void FlatStatusBar_shows_status_items_and_keeps_its_form_on_top()
         {
-            var bar = new FlatStatusBar();
+            var bar = new FlatStatusBar { StripeMotionEnable = true };
             using (var f = Host(bar, 900, 100))
             {
                 var items = bar.StatusItems;
@@ -81,6 +81,7 @@ namespace Solvator.Controls.Tests
                 top.Checked = false;
                 Assert.False(f.TopMost);
             }
+            Assert.False(bar.StripeMotionEnable);
         }
 
         [Fact]

@@ -6,6 +6,12 @@ namespace Solvator.Controls.ZeroCode {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            if (disposing) {
+                // The stripe timer would otherwise tick on, keeping the bar alive.
+                _tmr.Dispose();
+                _brushFG?.Dispose();
+                System.Drawing.ImageAnimator.StopAnimate(_img, null);
+            }
             base.Dispose(disposing);
         }
 
