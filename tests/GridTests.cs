@@ -81,6 +81,7 @@ namespace Solvator.Controls.Tests
             grid.DataSource = small;
             Pump(5000, () => ((int[])field.GetValue(grid)).SequenceEqual(new[] { expected }));
             Assert.Equal(new[] { expected }, (int[])field.GetValue(grid));
+            // Lets the big table's measurement finish before the next test draws.
             System.Threading.Thread.Sleep(500);
         }
 
