@@ -15,14 +15,14 @@ namespace Solvator.Controls.ZeroCode
             }
         }
         public FlatStatusPanel() {
-            this.SizeChanged += FlatBottomPanel_SizeChanged;
+            this.SizeChanged += FlatStatusPanel_SizeChanged;
         }
 
         /// <summary>
         /// Snaps back to FixedHeight after any resize. Changing FixedHeight only repaints; the new
         /// height is applied at the next size change.
         /// </summary>
-        private void FlatBottomPanel_SizeChanged(object sender, EventArgs e) {
+        private void FlatStatusPanel_SizeChanged(object sender, EventArgs e) {
             if (this.Height == this.FixedHeight) return;
             this.Height = this.FixedHeight;
         }
