@@ -276,14 +276,14 @@ namespace Solvator.Controls.Roundable
             MouseDown
         }
 
-        State m_crrColorSet = State.Normal;
+        State m_currentState = State.Normal;
 
         protected State CurrentState
         {
-            get => m_crrColorSet;
+            get => m_currentState;
             set
             {
-                m_crrColorSet = value;
+                m_currentState = value;
                 Invalidate();
             }
         }
