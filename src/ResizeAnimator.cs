@@ -20,7 +20,7 @@ namespace Solvator.Controls
 
         Control _activationSource;
         bool _shrink;
-        int _t;
+        int _elapsed;
         readonly Timer _tmr = new Timer();
 
         public ResizeAnimator(IContainer container) : this()
@@ -46,13 +46,13 @@ namespace Solvator.Controls
 
                 // Elapsed time since the last Grow or Shrink, counted in timer intervals. With
                 // Interval 10 and ShrinkDelay 500, the shrink begins on the 50th tick.
-                _t += _tmr.Interval;
+                _elapsed += _tmr.Interval;
 
                 if (_shrink)
                 {
-                    // The delays apply only to enter/leave activation. Toggle never resets _t, so
-                    // click activation moves on the first tick.
-                    if (Activation == ActivationType.MouseEnterLeave && _t < ShrinkDelay)
+                    // The delays apply only to enter/leave activation. Toggle never resets _elapsed,
+                    // so click activation moves on the first tick.
+                    if (Activation == ActivationType.MouseEnterLeave && _elapsed < ShrinkDelay)
                     {
                         return;
                     }
@@ -83,7 +83,7 @@ namespace Solvator.Controls
                 }
                 else
                 {
-                    if (Activation == ActivationType.MouseEnterLeave && _t < GrowDelay)
+                    if (Activation == ActivationType.MouseEnterLeave && _elapsed < GrowDelay)
                     {
                         return;
                     }
@@ -187,7 +187,7 @@ namespace Solvator.Controls
         public int MaxSize { get; set; } = 200;
 
         /// <summary>
-        /// Also the step added to _t each tick, so the delays stay measured in milliseconds.
+        /// Also the step added to _elapsed each tick, so the delays stay measured in milliseconds.
         /// </summary>
         [Category("Solvator")]
         public int Interval
@@ -217,14 +217,14 @@ namespace Solvator.Controls
             _shrink = false;
             // Restart the delay count so it runs from the latest enter or leave, not from an
             // earlier one.
-            _t = 0;
+            _elapsed = 0;
             _tmr.Enabled = true;
         }
 
         void Shrink()
         {
             _shrink = true;
-            _t = 0;
+            _elapsed = 0;
             _tmr.Enabled = true;
         }
     }
