@@ -81,7 +81,7 @@ namespace Solvator.Controls.Dialogs
             Color.FromArgb(0,88,99)
         };
         int _step = 25;
-        float _dt = DateTime.Now.Millisecond;
+        float _phase = DateTime.Now.Millisecond;
         #endregion
 
         private System.ComponentModel.IContainer components = null;
@@ -178,9 +178,9 @@ namespace Solvator.Controls.Dialogs
                 // Six colours give five layers, each drawn with a gradient from colours[i] to
                 // colours[i+1].
                 var c = _colors.Length - 1;
-                // _dt is the millisecond at construction, so each run starts the waves at a
+                // _phase is the millisecond at construction, so each run starts the waves at a
                 // different phase.
-                var t = _sw.ElapsedMilliseconds / 1000f + _dt;
+                var t = _sw.ElapsedMilliseconds / 1000f + _phase;
                 for (var i = 0; i < c; i++)
                 {
                     _DrawWave(g, width, height, 3f + i, t, i * 3.14f, mag, major_offset + i * minor_offset, _colors[i], _colors[i + 1]);
