@@ -398,22 +398,22 @@ namespace Solvator.Controls
                             // Every matching rule repaints the cell, so the last matching rule in
                             // the list is what shows. Each rule tests the value in its own
                             // ColumnName, not the painted cell's column.
-                            foreach (var cm2 in _colorMap)
+                            foreach (var map in _colorMap)
                             {
-                                if (dt.Columns.Contains(cm2.ColumnName) == false)
+                                if (dt.Columns.Contains(map.ColumnName) == false)
                                     continue;
 
-                                if (CellColorMode && (dt.Columns.IndexOf(cm2.ColumnName) != e.ColumnIndex))
+                                if (CellColorMode && (dt.Columns.IndexOf(map.ColumnName) != e.ColumnIndex))
                                     continue;
 
-                                var v = dt.Rows[e.RowIndex][cm2.ColumnName];
+                                var v = dt.Rows[e.RowIndex][map.ColumnName];
                                 // DBNull's string form is empty, so null cells are matched against
                                 // "".
-                                if (cm2.Match(v.ToString()))
+                                if (map.Match(v.ToString()))
                                 {
-                                    e.Graphics.FillRectangle(cm2.BackBrush, e.CellBounds);
+                                    e.Graphics.FillRectangle(map.BackBrush, e.CellBounds);
                                     e.Graphics.DrawString(e.FormattedValue.ToString(), DefaultCellStyle.Font,
-                                        cm2.ForeBrush, e.CellBounds, format);
+                                        map.ForeBrush, e.CellBounds, format);
                                     e.Graphics.DrawRectangle(pen,
                                         e.CellBounds.X - 1,
                                         e.CellBounds.Y,
