@@ -5,7 +5,7 @@ namespace Solvator.Controls.ZeroCode {
     using System.Windows.Forms;
 
     public class FlatWindowResizer : FlatLabel {
-        Point mp;
+        Point pressPoint;
         Size orgSize;
         private Form _targetForm = null;
         [ReadOnly(true)]
@@ -29,7 +29,7 @@ namespace Solvator.Controls.ZeroCode {
                     // The anchor is taken in screen coordinates, and each move adds the total
                     // delta to the original size. For example, a press at (100,100) on an 800×600
                     // form, then the cursor at (130,90), gives 830×590.
-                    this.mp = Cursor.Position;
+                    this.pressPoint = Cursor.Position;
                     this.orgSize = _targetForm.Size;
                 }
             };
@@ -38,8 +38,8 @@ namespace Solvator.Controls.ZeroCode {
                 if (e.Button == MouseButtons.Left) {
                     if (_targetForm == null) _targetForm = this.FindForm();
                     if (_targetForm == null) return;
-                    var dx = Cursor.Position.X - this.mp.X;
-                    var dy = Cursor.Position.Y - this.mp.Y;
+                    var dx = Cursor.Position.X - this.pressPoint.X;
+                    var dy = Cursor.Position.Y - this.pressPoint.Y;
                     _targetForm.Size = new Size(orgSize.Width + dx, orgSize.Height + dy);
                     // Refresh repaints immediately so the form keeps up while it is dragged.
                     _targetForm.Refresh();
