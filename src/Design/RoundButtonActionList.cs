@@ -445,7 +445,6 @@ namespace Solvator.Controls.Design
 		public override DesignerActionItemCollection GetSortedActionItems()
 		{
 			DesignerActionItemCollection c = new DesignerActionItemCollection();
-			bool label = false;
 
 			// The check items are added without an IsEditable test, so they appear whatever
 			// Browsable attributes the button declares.
@@ -492,58 +491,55 @@ namespace Solvator.Controls.Design
 			if (IsEditable("TextImageRelation"))
 				c.Add(new DesignerActionPropertyItem("TextImageRelation", "Text image relation", "Content"));
 
-            if (!label)
-            {
-                if (IsEditable("BackColor"))
-                    c.Add(new DesignerActionPropertyItem("BackColor", "Back color", "Apperance"));
+            if (IsEditable("BackColor"))
+                c.Add(new DesignerActionPropertyItem("BackColor", "Back color", "Apperance"));
 
-                if (IsEditable("ContentBackColor"))
-                    c.Add(new DesignerActionPropertyItem("ContentBackColor", "Content back color", "Apperance"));
+            if (IsEditable("ContentBackColor"))
+                c.Add(new DesignerActionPropertyItem("ContentBackColor", "Content back color", "Apperance"));
 
-                if (IsEditable("ForeColor"))
-                    c.Add(new DesignerActionPropertyItem("ForeColor", "Fore color", "Apperance"));
+            if (IsEditable("ForeColor"))
+                c.Add(new DesignerActionPropertyItem("ForeColor", "Fore color", "Apperance"));
 
-                // The IsEditable test uses the button's property name, while the item binds to
-                // this list's property. For example, ContentBackColorMouseDown gates
-                // MouseDownBackColor. A rename has to change both names to match.
-                if (IsEditable("ContentBackColorMouseDown"))
-                    c.Add(new DesignerActionPropertyItem("MouseDownBackColor", "Mouse down back color", "Apperance"));
+            // The IsEditable test uses the button's property name, while the item binds to
+            // this list's property. For example, ContentBackColorMouseDown gates
+            // MouseDownBackColor. A rename has to change both names to match.
+            if (IsEditable("ContentBackColorMouseDown"))
+                c.Add(new DesignerActionPropertyItem("MouseDownBackColor", "Mouse down back color", "Apperance"));
 
-                if (IsEditable("ContentBackColorMouseOver"))
-                    c.Add(new DesignerActionPropertyItem("MouseOverBackColor", "Mouse over back color", "Apperance"));
+            if (IsEditable("ContentBackColorMouseOver"))
+                c.Add(new DesignerActionPropertyItem("MouseOverBackColor", "Mouse over back color", "Apperance"));
 
-                if (IsEditable("ForeColorMouseDown"))
-                    c.Add(new DesignerActionPropertyItem("MouseDownForeColor", "Mouse down fore color", "Apperance"));
+            if (IsEditable("ForeColorMouseDown"))
+                c.Add(new DesignerActionPropertyItem("MouseDownForeColor", "Mouse down fore color", "Apperance"));
 
-                if (IsEditable("ForeColorMouseOver"))
-                    c.Add(new DesignerActionPropertyItem("MouseOverForeColor", "Mouse over fore color", "Apperance"));
+            if (IsEditable("ForeColorMouseOver"))
+                c.Add(new DesignerActionPropertyItem("MouseOverForeColor", "Mouse over fore color", "Apperance"));
 
-                if (IsEditable("BorderThickness"))
-                    c.Add(new DesignerActionPropertyItem("BorderThickness", "Border thickness", "Apperance"));
+            if (IsEditable("BorderThickness"))
+                c.Add(new DesignerActionPropertyItem("BorderThickness", "Border thickness", "Apperance"));
 
-                if (IsEditable("BorderColor"))
-                    c.Add(new DesignerActionPropertyItem("BorderColor", "Border color", "Apperance"));
-                    
-                if (IsEditable("TagVisible"))
-					c.Add(new DesignerActionPropertyItem("TagVisible", "Tag visible", "Tag"));
+            if (IsEditable("BorderColor"))
+                c.Add(new DesignerActionPropertyItem("BorderColor", "Border color", "Apperance"));
                 
-                if (IsEditable("TagColor"))
-					c.Add(new DesignerActionPropertyItem("TagColor", "Tag color", "Tag"));
-                
-                if (IsEditable("TagLocation"))
-					c.Add(new DesignerActionPropertyItem("TagLocation", "Tag location", "Tag"));
-                
-                if (IsEditable("TagWidth"))
-					c.Add(new DesignerActionPropertyItem("TagWidth", "Tag width", "Tag"));
+            if (IsEditable("TagVisible"))
+				c.Add(new DesignerActionPropertyItem("TagVisible", "Tag visible", "Tag"));
+            
+            if (IsEditable("TagColor"))
+				c.Add(new DesignerActionPropertyItem("TagColor", "Tag color", "Tag"));
+            
+            if (IsEditable("TagLocation"))
+				c.Add(new DesignerActionPropertyItem("TagLocation", "Tag location", "Tag"));
+            
+            if (IsEditable("TagWidth"))
+				c.Add(new DesignerActionPropertyItem("TagWidth", "Tag width", "Tag"));
 
-                if (IsEditable("TagOffset"))
-					c.Add(new DesignerActionPropertyItem("TagOffset", "Tag offset", "Tag"));
+            if (IsEditable("TagOffset"))
+				c.Add(new DesignerActionPropertyItem("TagOffset", "Tag offset", "Tag"));
 
-                // The gate is ForeColorChecked on the button, and the item binds to
-                // CheckedForeColor in this list.
-                if (IsEditable("ForeColorChecked"))
-					c.Add(new DesignerActionPropertyItem("CheckedForeColor", "Checked fore color", "Apperance"));
-			}
+            // The gate is ForeColorChecked on the button, and the item binds to
+            // CheckedForeColor in this list.
+            if (IsEditable("ForeColorChecked"))
+				c.Add(new DesignerActionPropertyItem("CheckedForeColor", "Checked fore color", "Apperance"));
 			c.Add(new DesignerActionPropertyItem("Padding", "Padding", "Layout"));
 			c.Add(new DesignerActionPropertyItem("Margin", "Margin", "Layout"));
 
