@@ -245,7 +245,7 @@ namespace Solvator.Controls
                 // The fit scale fits the whole image, and it also becomes the zoom floor. A
                 // 534x350 view with a 1000x500 image gives 0.534, _ox 0, and _oy about 77.7 to
                 // center vertically.
-                _zf_min = _zf = Math.Min((float)this.Width / (float)_bmp.Width, (float)this.Height / (float)_bmp.Height);
+                _zf_min = _zf = Math.Min((float)this.Width / _bmp.Width, (float)this.Height / _bmp.Height);
                 _ox = (this.Width / _zf - _bmp.Width) / 2;
                 _oy = (this.Height / _zf - _bmp.Height) / 2;
                 Invalidate();

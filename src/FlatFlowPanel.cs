@@ -129,9 +129,9 @@ namespace Solvator.Controls
                 int large = (int)System.Math.Sqrt(element_area);
 
                 // find the number of columns; a panel narrower than half a cell still has one
-                int large_column_count = System.Math.Max(1, (int)System.Math.Round((float)W / (float)large));
+                int large_column_count = System.Math.Max(1, (int)System.Math.Round((float)W / large));
                 // find the number of rows
-                int row_count = (int)System.Math.Ceiling((float)n / (float)large_column_count);
+                int row_count = (int)System.Math.Ceiling((float)n / large_column_count);
 
                 // Sometimes, there will be one empty row, so you can shorten the number of columns a bit.
                 // compute proper wide
@@ -141,7 +141,7 @@ namespace Solvator.Controls
                 if (emptyCount >= row_count)
                 {
                     large_column_count--;
-                    row_count = (int)System.Math.Ceiling((float)n / (float)large_column_count);
+                    row_count = (int)System.Math.Ceiling((float)n / large_column_count);
                 }
 
                 // rebuild a new grid

@@ -21,7 +21,7 @@ namespace Solvator.Controls.Design
         {
             // _control is null when the component is not a Control, and every property below then
             // throws.
-            _control = component as Control; ;
+            _control = component as Control;
             designerActionUISvc = GetService(typeof(DesignerActionUIService)) as DesignerActionUIService;
         }
 

@@ -145,7 +145,7 @@ namespace Solvator.Controls.Dialogs
             List<PointF> points = new List<PointF>();
             for (int x = 0; x <= w + _step; x += _step)
             {
-                float d = ((float)x * cycle) / w;
+                float d = (x * cycle) / w;
                 var y = (float)(Math.Sin(d) * mag + Math.Sin(2f * d - t + toffset) * mag / 2 + Math.Sin(4f * d + t + toffset) * mag / 4 + offset);
                 points.Add(new PointF(x, y));
             }
