@@ -85,9 +85,7 @@ namespace Solvator.Controls.Design
             }
             set
             {
-                if (this._control is ButtonBase)
-                    SetValue("TextAlign", value);
-                else if (this._control is Label)
+                if (this._control is ButtonBase || this._control is Label)
                     SetValue("TextAlign", value);
             }
         }
@@ -109,11 +107,7 @@ namespace Solvator.Controls.Design
             }
             set
             {
-                if (this._control is ButtonBase)
-                    SetValue("Image", value);
-                else if (this._control is Label)
-                    SetValue("Image", value);
-                else if (this._control is RoundControlBase)
+                if (this._control is ButtonBase || this._control is Label || this._control is RoundControlBase)
                     SetValue("Image", value);
             }
         }
@@ -131,9 +125,7 @@ namespace Solvator.Controls.Design
             }
             set
             {
-                if (this._control is ButtonBase)
-                    SetValue("ImageAlign", value);
-                else if (this._control is Label)
+                if (this._control is ButtonBase || this._control is Label)
                     SetValue("ImageAlign", value);
             }
         }
@@ -451,10 +443,8 @@ namespace Solvator.Controls.Design
             }
             set 
             {
-                if (this._control is FlatCheckedButton)
+                if (this._control is FlatCheckedButton || this._control is FlatExclusiveCheckedButton)
                     SetValue("Checked", value);
-                else if (this._control is FlatExclusiveCheckedButton)
-                    SetValue("Checked", value);                
             }
         }
         #endregion
