@@ -123,7 +123,8 @@ namespace Solvator.Controls
             get { return _activationSource; }
             set
             {
-                // The previous source stops triggering resizes.
+                // The previous source stops triggering resizes. Detaching first also keeps each
+                // handler attached once when the same control is assigned again.
                 if (_activationSource != null)
                 {
                     _activationSource.MouseClick -= _activationSource_MouseClick;
@@ -136,11 +137,6 @@ namespace Solvator.Controls
                     return;
                 }
 
-                // Removing before adding keeps each handler attached once when the same control is
-                // assigned again.
-                _activationSource.MouseClick -= _activationSource_MouseClick;
-                _activationSource.MouseEnter -= _activationSource_MouseEnter;
-                _activationSource.MouseLeave -= _activationSource_MouseLeave;
                 _activationSource.MouseClick += _activationSource_MouseClick;
                 _activationSource.MouseEnter += _activationSource_MouseEnter;
                 _activationSource.MouseLeave += _activationSource_MouseLeave;

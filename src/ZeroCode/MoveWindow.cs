@@ -28,7 +28,8 @@ namespace Solvator.Controls.ZeroCode
             get => _src; 
             set
             {
-                // The previous source stops moving the form.
+                // The previous source stops moving the form. Detaching first also means that
+                // assigning the same control twice never subscribes it twice.
                 if (_src != null)
                 {
                     _src.MouseMove -= _src_MouseMove;
@@ -41,12 +42,6 @@ namespace Solvator.Controls.ZeroCode
                 // TargetForm is replaced by whatever form hosts the source, which is null if the
                 // source is not yet on a form.
                 TargetForm = _src.FindForm();
-                // Handlers are detached before being attached, so assigning the same control twice
-                // never subscribes it twice.
-                _src.MouseMove -= _src_MouseMove;
-                _src.MouseDoubleClick -= _src_MouseDoubleClick;
-                _src.MouseEnter -= _src_MouseEnter;
-                _src.MouseLeave -= _src_MouseLeave;
                 _src.MouseMove += _src_MouseMove;
                 _src.MouseDoubleClick += _src_MouseDoubleClick;
                 _src.MouseEnter += _src_MouseEnter;
