@@ -302,29 +302,19 @@ namespace Solvator.Controls
                     // Reset on every move; it goes back to VSplit only while the pointer is on a
                     // border.
                     Cursor = Cursors.Default;
+                    mouse_pos_resize = false;
 
                     // Below the header band, or anywhere while the header is hidden, the pointer
                     // drives row hover, and the resize logic is skipped.
                     if (_e.Y > HeaderFont.Height || !ShowHeader)
                     {
-                        mouse_pos_resize = false;
                         if (!ShowSelection) return;
                         var _f = _itemBounds.Find(x => x.Bounds.Contains(_e.Location));
-                        if (_f == null)
-                        {
-                            _selectedRow = -1;
-                            Invalidate();
-                        }
-                        else {
-                            _selectedRow = _f.RowID;
-                            Invalidate();
-                        }
+                        _selectedRow = _f == null ? -1 : _f.RowID;
+                        Invalidate();
                         return;
                     }
-                    if (!ShowHeader) return;
 
-                    
-                    mouse_pos_resize = false;
                     if (_colWidths == null || _colWidths.Length < 1) return;
                     if (col_resize)
                     {
