@@ -498,7 +498,8 @@ namespace Solvator.Controls.Design
             if (IsEditable("IconPortion"))
                 items.Add(new DesignerActionPropertyItem("IconPortion", "Icon portion", "Content"));
 
-            if (IsEditable("TextImageRelation"))
+            // A round control holds this value as TextIconRelation.
+            if (IsEditable(_control is RoundControlBase ? "TextIconRelation" : "TextImageRelation"))
                 items.Add(new DesignerActionPropertyItem("TextImageRelation", "Text image relation", "Content"));
 
             if (this._control is FlatCheckedButton || this._control is FlatExclusiveCheckedButton)
