@@ -63,8 +63,9 @@ namespace Solvator.Controls
             object o_x = Table.Rows[idx_x][ColumnToSort], o_y = Table.Rows[idx_y][ColumnToSort];
 
             // The branch is chosen from x's value type, and y's value is cast the same way because
-            // both come from the same column.
-            switch (Type.GetTypeCode(o_x.GetType()))
+            // both come from the same column. A missing value (DBNull) in either is compared as
+            // text, which puts it first.
+            switch (o_x.GetType() == o_y.GetType() ? Type.GetTypeCode(o_x.GetType()) : TypeCode.String)
             {
                 case TypeCode.UInt16:
                     compareResult = ((UInt16)o_x).CompareTo((UInt16)o_y);

@@ -228,6 +228,10 @@ namespace Solvator.Controls.Tests
                 Assert.Equal(new[] { "100", "10", "9" }, lv.Items.Cast<ListViewItem>().Select(x => x.SubItems[1].Text));
                 Raise(lv, "OnColumnClick", new ColumnClickEventArgs(0));
                 Assert.Equal(new[] { "a", "b", "c" }, lv.Items.Cast<ListViewItem>().Select(x => x.Text));
+                // A missing value sorts before the numbers.
+                lv.DataSource.Rows.Add("d", DBNull.Value);
+                Raise(lv, "OnColumnClick", new ColumnClickEventArgs(1));
+                Assert.Equal(new[] { "", "9", "10", "100" }, lv.Items.Cast<ListViewItem>().Select(x => x.SubItems[1].Text));
             }
         }
 
