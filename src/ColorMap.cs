@@ -160,10 +160,14 @@ namespace Solvator.Controls
 
         /// <summary>
         /// Equal, NotEqual and In compare exact strings. The numeric conditions use double.Parse,
-        /// which throws on non-numeric cell text, and Between includes both ends.
+        /// and Between includes both ends. Cell text that is not a number, such as the empty text
+        /// of a null cell, meets no numeric condition.
         /// </summary>
         internal bool Match(string str_value)
         {
+            if (Condition != ConditionType.Equal && Condition != ConditionType.NotEqual && Condition != ConditionType.In
+                && !double.TryParse(str_value, out _))
+                return false;
             switch (Condition)
             {
                 case ConditionType.Equal:

@@ -263,7 +263,8 @@ namespace Solvator.Controls.Tests
             m.Value = "x;4";
             Assert.True(m.Match("0"));
             m.Condition = ColorMap.ConditionType.Greater;
-            Assert.Throws<System.FormatException>(() => m.Match("abc"));
+            // Text that is not a number, as a null cell gives, meets no numeric condition.
+            Assert.False(m.Match("abc"));
         }
     }
 }
