@@ -64,7 +64,7 @@ namespace Solvator.Controls
 
             // The branch is chosen from x's value type, and y's value is cast the same way because
             // both come from the same column. A missing value (DBNull) in either is compared as
-            // text, which puts it first.
+            // text, so it sorts before the numbers in ascending order.
             switch (o_x.GetType() == o_y.GetType() ? Type.GetTypeCode(o_x.GetType()) : TypeCode.String)
             {
                 case TypeCode.UInt16:
