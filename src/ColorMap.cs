@@ -159,15 +159,13 @@ namespace Solvator.Controls
         }
 
         /// <summary>
-        /// Equal, NotEqual and In compare exact strings. The numeric conditions use double.Parse,
-        /// and Between includes both ends. Cell text that is not a number, such as the empty text
-        /// of a null cell, meets no numeric condition.
+        /// Equal, NotEqual and In compare exact strings. The numeric conditions parse the cell text
+        /// with double.TryParse, and Between includes both ends. Cell text that is not a number,
+        /// such as the empty text of a null cell, meets no numeric condition.
         /// </summary>
         internal bool Match(string str_value)
         {
-            if (Condition != ConditionType.Equal && Condition != ConditionType.NotEqual && Condition != ConditionType.In
-                && !double.TryParse(str_value, out _))
-                return false;
+            double d;
             switch (Condition)
             {
                 case ConditionType.Equal:
@@ -175,16 +173,15 @@ namespace Solvator.Controls
                 case ConditionType.NotEqual:
                     return str_value != Value;
                 case ConditionType.Greater:
-                    return double.Parse(str_value) > value;
+                    return double.TryParse(str_value, out d) && d > value;
                 case ConditionType.GreaterEqual:
-                    return double.Parse(str_value) >= value;
+                    return double.TryParse(str_value, out d) && d >= value;
                 case ConditionType.Less:
-                    return double.Parse(str_value) < value;
+                    return double.TryParse(str_value, out d) && d < value;
                 case ConditionType.LessEqual:
-                    return double.Parse(str_value) <= value;
+                    return double.TryParse(str_value, out d) && d <= value;
                 case ConditionType.Between:
-                    var doubleValue = double.Parse(str_value);
-                    return doubleValue >= minValue && doubleValue <= maxValue;
+                    return double.TryParse(str_value, out d) && d >= minValue && d <= maxValue;
                 case ConditionType.In:
                     return values.Contains(str_value);
                 default:
