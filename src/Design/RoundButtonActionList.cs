@@ -488,7 +488,8 @@ namespace Solvator.Controls.Design
 			if (IsEditable("IconPortion"))
 				c.Add(new DesignerActionPropertyItem("IconPortion", "Icon portion", "Content"));
 
-			if (IsEditable("TextImageRelation"))
+			// The button holds this value as TextIconRelation.
+			if (IsEditable("TextIconRelation"))
 				c.Add(new DesignerActionPropertyItem("TextImageRelation", "Text image relation", "Content"));
 
             if (IsEditable("BackColor"))
