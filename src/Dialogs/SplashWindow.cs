@@ -284,33 +284,33 @@ namespace Solvator.Controls.Dialogs
             {
                 v = (T)Activator.CreateInstance(typeof(T));
             }
-            catch (Exception xx)
+            catch (Exception ex)
             {
                 // Splash controls belong to the splash thread, so Hide is marshalled there, once
                 // that thread has made the window.
                 if (splash.IsHandleCreated) splash.BeginInvoke((Action)(() => splash.Hide()));
-                MessageBox.Show(xx.Message + "\n" + xx.StackTrace, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message + "\n" + ex.StackTrace, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Any failure while building T ends the process with exit code -1.
                 Environment.Exit(-1);
             }
             finally
             {
-                var ff = v as Form;
-                if (ff != null)
+                var form = v as Form;
+                if (form != null)
                 {
                     // After T's form is first shown, it is activated. After show_delay ms the
                     // splash is told to stop, and the form is enabled and its labels re-read on
                     // its own UI thread.
-                    ff.Shown += (object o, EventArgs e) =>
+                    form.Shown += (object o, EventArgs e) =>
                     {
-                        ff?.BeginInvoke((Action)(() => ff.Activate()));
+                        form?.BeginInvoke((Action)(() => form.Activate()));
                         ThreadUtils.DelayExecute(() =>
                         {
                             splash.Terminate();
-                            ff?.BeginInvoke((Action)(() =>
+                            form?.BeginInvoke((Action)(() =>
                             {
-                                ff.Enabled = true;
-                                ChangeLabels(ff);
+                                form.Enabled = true;
+                                ChangeLabels(form);
                             }));
                         }, show_delay);
 
