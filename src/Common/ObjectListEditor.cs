@@ -175,10 +175,10 @@ namespace Solvator.Controls.Common
                     return;
                 }
 
-                var tmp = lbItems.SelectedItem;
-                lbItems.Items.Remove(tmp);
+                var item = lbItems.SelectedItem;
+                lbItems.Items.Remove(item);
                 // Raised after removal, so handlers no longer find the item in the list.
-                ItemRemovedEvent?.Invoke(this, tmp);
+                ItemRemovedEvent?.Invoke(this, item);
             }
             catch (Exception ex)
             {
