@@ -428,10 +428,10 @@ namespace Solvator.Controls
                             {
                                 // Even row indexes (0, 2, 4…) use RowsDefaultCellStyle. Odd ones
                                 // use AlternatingRowsDefaultCellStyle.
-                                bool isOddRow = (e.RowIndex % 2 == 0);
-                                using (var defBack = new SolidBrush(isOddRow ? RowsDefaultCellStyle.BackColor : AlternatingRowsDefaultCellStyle.BackColor))
+                                bool isEvenRow = (e.RowIndex % 2 == 0);
+                                using (var defBack = new SolidBrush(isEvenRow ? RowsDefaultCellStyle.BackColor : AlternatingRowsDefaultCellStyle.BackColor))
                                 {
-                                    using (var defFore = new SolidBrush(isOddRow ? RowsDefaultCellStyle.ForeColor : AlternatingRowsDefaultCellStyle.ForeColor))
+                                    using (var defFore = new SolidBrush(isEvenRow ? RowsDefaultCellStyle.ForeColor : AlternatingRowsDefaultCellStyle.ForeColor))
                                     {
                                         e.Graphics.FillRectangle(defBack, e.CellBounds);
                                         e.Graphics.DrawString(e.FormattedValue.ToString(), DefaultCellStyle.Font,
