@@ -61,7 +61,7 @@ namespace Solvator.Controls
             {
                 // A zero-sized Bitmap cannot be created, so the old path and buffer are kept until
                 // the size is positive again.
-                if ((Width <= 0) || (!(Height > 0)))
+                if (Width <= 0 || Height <= 0)
                     return;
                 m_arrowPaths?.Dispose();
                 m_arrowPaths = new GraphicsPath();
@@ -124,7 +124,7 @@ namespace Solvator.Controls
 
         private void FlatComboBox_DrawItem(object sender, DrawItemEventArgs e)
         {
-            if ((Width <= 0) || (!(Height > 0)))
+            if (Width <= 0 || Height <= 0)
                 return;
             // Index is -1 when there is no item to draw, and Items[-1] would throw.
             if (e.Index < 0) return;
@@ -174,7 +174,7 @@ namespace Solvator.Controls
         {
             try
             {
-                if ((Width <= 0) || (!(Height > 0)))
+                if (Width <= 0 || Height <= 0)
                     return;
 
                 // No buffer exists until the control has had a positive size.
