@@ -124,9 +124,9 @@ namespace Solvator.Controls.Design
                 using (var brush = new SolidBrush(color))
                     e.Graphics.FillRectangle(brush, e.Bounds);
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                MessageBox.Show(e1.Message);
+                MessageBox.Show(ex.Message);
             }
         }
     }
