@@ -522,11 +522,11 @@ namespace Solvator.Controls
                     if (ShowHeader)
                     {
                         int col_id = 0;
-                        foreach (DataColumn obj in _dt.Columns)
+                        foreach (DataColumn column in _dt.Columns)
                         {
                             var r = new Rectangle(x, y, _colWidths[col_id], header_height);
                             graphics.FillRectangle(_headerBackBrush, r);
-                            TextRenderer.DrawText(graphics, obj.Caption, HeaderFont, r, HeaderForeColor, flagsHeader);
+                            TextRenderer.DrawText(graphics, column.Caption, HeaderFont, r, HeaderForeColor, flagsHeader);
                             graphics.DrawRectangle(_border_pen, r);
                             x = x + _colWidths[col_id]; col_id++;
                             if (x >= Width) { break; }
