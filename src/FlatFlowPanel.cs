@@ -126,36 +126,36 @@ namespace Solvator.Controls
                 int area = H * W;
                 int element_area = area / n;
                 // find the square root to set the number of columns
-                int large = (int)System.Math.Sqrt(element_area);
+                int side = (int)System.Math.Sqrt(element_area);
 
                 // find the number of columns; a panel narrower than half a cell still has one
-                int large_column_count = System.Math.Max(1, (int)System.Math.Round((float)W / large));
+                int column_count = System.Math.Max(1, (int)System.Math.Round((float)W / side));
                 // find the number of rows
-                int row_count = (int)System.Math.Ceiling((float)n / large_column_count);
+                int row_count = (int)System.Math.Ceiling((float)n / column_count);
 
                 // Sometimes, there will be one empty row, so you can shorten the number of columns a bit.
                 // compute proper wide
-                var emptyCount = large_column_count * row_count - n;
+                var emptyCount = column_count * row_count - n;
                 // Five children on 4 columns leave 3 empty cells in 2 rows. That is at least a
                 // row's worth, so it drops to 3 columns and 2 rows.
                 if (emptyCount >= row_count)
                 {
-                    large_column_count--;
-                    row_count = (int)System.Math.Ceiling((float)n / large_column_count);
+                    column_count--;
+                    row_count = (int)System.Math.Ceiling((float)n / column_count);
                 }
 
                 // rebuild a new grid
-                int large_width = (W - ((large_column_count - 1) * _itemSpacing)) / large_column_count;
+                int cell_width = (W - ((column_count - 1) * _itemSpacing)) / column_count;
 
-                int large_height = (H - ((row_count - 1) * _itemSpacing)) / row_count;
+                int cell_height = (H - ((row_count - 1) * _itemSpacing)) / row_count;
                 int left = Padding.Left;
                 int top = Padding.Top;
                 foreach (Control ctrl in Controls)
                 {
                     ctrl.Location = new Point(left, top);
-                    ctrl.Width = large_width;
-                    ctrl.Height = large_height;
-                    left += large_width + _itemSpacing;
+                    ctrl.Width = cell_width;
+                    ctrl.Height = cell_height;
+                    left += cell_width + _itemSpacing;
 
                     // The last row is stretched to the bottom padding edge to absorb the
                     // integer-division remainder.
@@ -164,14 +164,14 @@ namespace Solvator.Controls
                         ctrl.Height += (this.Height - Padding.Bottom) - ctrl.Bottom;
                     }
 
-                    if (left + large_width > this.Width - Padding.Right)
+                    if (left + cell_width > this.Width - Padding.Right)
                     {
                         // The last cell of each row is widened to the right padding edge for the
                         // same reason.
                         ctrl.Width += (this.Width - Padding.Right) - ctrl.Right;
 
                         left = Padding.Left;
-                        top += large_height + _itemSpacing;
+                        top += cell_height + _itemSpacing;
                     }
                 }
 
