@@ -322,6 +322,10 @@ namespace Solvator.Controls.Tests
                 Assert.Equal(50, target.Width);
                 src.ClickIt();
                 Assert.Equal(50, target.Width);
+                // A replaced source no longer starts a run.
+                anim.ActivationSource = new Source();
+                src.Enter();
+                Assert.False(anim.Busy);
                 SynchronizationContext.SetSynchronizationContext(old);
             }
         }

@@ -68,11 +68,16 @@ namespace Solvator.Controls.ZeroCode
             get => _activationSource;
             set
             {
+                // The previous source stops triggering resizes. Detaching first also keeps each
+                // handler attached once when the same control is assigned again.
+                if (_activationSource != null)
+                {
+                    _activationSource.MouseClick -= _activationSource_MouseClick;
+                    _activationSource.MouseEnter -= _activationSource_MouseEnter;
+                    _activationSource.MouseLeave -= _activationSource_MouseLeave;
+                }
                 _activationSource = value;
                 if (_activationSource == null) return;
-                _activationSource.MouseClick -= _activationSource_MouseClick;
-                _activationSource.MouseEnter -= _activationSource_MouseEnter;
-                _activationSource.MouseLeave -= _activationSource_MouseLeave;
                 _activationSource.MouseClick += _activationSource_MouseClick;
                 _activationSource.MouseEnter += _activationSource_MouseEnter;
                 _activationSource.MouseLeave += _activationSource_MouseLeave;
