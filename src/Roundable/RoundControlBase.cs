@@ -608,6 +608,8 @@ namespace Solvator.Controls.Roundable
         {
             var thk = BorderThickness;
             var thkHalf = thk / 2;
+            // The path is rebuilt below, so the previous one is released here.
+            BorderPath?.Dispose();
             // With a border, bounds end at Width - 1 and Height - 1, because a drawn path covers
             // its right and bottom coordinates. Without one, bounds start at -1 and end at Width,
             // so with zero margin the path edge falls one pixel outside the client area.
@@ -623,7 +625,6 @@ namespace Solvator.Controls.Roundable
                 // inset and thickness 3 gives 1.
                 m_rectBorder = Inflate(m_rectBounds, Margin + new Padding(thkHalf, thkHalf, thkHalf, thkHalf));
                 m_rectContent = Inflate(m_rectBorder, Padding + new Padding(thkHalf, thkHalf, thkHalf, thkHalf));
-                BorderPath?.Dispose();
                 BorderPath = new GraphicsPath();
             }
             else
@@ -632,7 +633,6 @@ namespace Solvator.Controls.Roundable
                 m_rectBounds = new Rectangle(-1, -1, Width + 1, Height + 1);
                 m_rectBorder = Inflate(m_rectBounds, Margin + new Padding(thkHalf, thkHalf, thkHalf, thkHalf));
                 m_rectContent = Inflate(m_rectBorder, Padding + new Padding(thkHalf, thkHalf, thkHalf, thkHalf));
-                BorderPath?.Dispose();
                 BorderPath = new GraphicsPath();
             }
             //
